@@ -1,0 +1,44 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace MyAlbum.ImageTransitionEffectors
+{
+    class ImageTransitionEffectWipeLeft : ImageTransitionEffect
+    {
+        int transitionWidth = 0;
+        int WIDTH_INTERVAL = 50;
+        bool usingNormalEffect = true;
+
+        public ImageTransitionEffectWipeLeft(Rectangle clientRectangle, Image srcImage, Image dstImage, bool normalEffect)
+            : base(clientRectangle, srcImage, dstImage, normalEffect)
+        {
+            usingNormalEffect = normalEffect;
+            WIDTH_INTERVAL = this.DstBitmap.Width / 6;
+        }
+
+        protected override void GenerateResultImage(Bitmap srcBitmap, Bitmap dstBitmap)
+        {
+            transitionWidth += WIDTH_INTERVAL;
+            if (transitionWidth >= dstBitmap.Width)
+            {
+                EndTransition();
+                return;
+            }
+
+            // draw the src image at first
+            if (usingNormalEffect)
+            {
+                Rectangle srcRect = ImageTransitionEffect.ScaleToFit(srcBitmap, TargetImageRect);
+                TargetGgraphics.DrawImage(srcBitmap, srcRect, 0, 0, srcBitmap.Width, srcBitmap.Height, GraphicsUnit.Pixel);
+            }
+
+            Rectangle destRect = ImageTransitionEffect.ScaleToFit(dstBitmap, TargetImageRect);
+            int newXOrigin = dstBitmap.Width - transitionWidth;
+            if (usingNormalEffect)
+            {
+                destRect.Width = transitionWidth;
+            }
+            TargetGgraphics.DrawImage(dstBitmap, destRect, newXOrigin, 0, transitionWidth, dstBitmap.Height, GraphicsUnit.Pixel);
+        }
+    }
+}
