@@ -52,7 +52,7 @@ namespace MyAlbum.ImageTransitionEffectors
 
             // Draw area under the curl (this includes the hotSpot for drawing)
             hotSpot.translateOrigin(-MOVE_X_BY, 0);
-            GraphicsPath pageUnderGraphicsPath = GetPageUnderGraphicsPath(currentXdistanceFromEdge, out pageCurveAngleRadians, PAGE_HEIGHT, PAGE_WIDTH,false, TurnType. RightPageTurn);
+            GraphicsPath pageUnderGraphicsPath = GetPageUnderGraphicsPath(currentXdistanceFromEdge, ref pageCurveAngleRadians, PAGE_HEIGHT, PAGE_WIDTH,false, TurnType. RightPageTurn);
             // The returned angle is named radians but is used here as degrees for the rotation
             // below.
             angle = 180 - 2 * pageCurveAngleRadians;
@@ -73,7 +73,7 @@ namespace MyAlbum.ImageTransitionEffectors
             // second curved page - Right hand page (Active page)
 
             // first create a graphics path using the same pageCurveAngle as for the curled page to the left
-            pageUnderGraphicsPath = GetPageUnderGraphicsPath(currentXdistanceFromEdge, out pageCurveAngleRadians, PAGE_HEIGHT, PAGE_WIDTH, true, TurnType.RightPageTurn);
+            pageUnderGraphicsPath = GetPageUnderGraphicsPath(currentXdistanceFromEdge, ref pageCurveAngleRadians, PAGE_HEIGHT, PAGE_WIDTH, true, TurnType.RightPageTurn);
 
             // Draw the underside of this new hand page - ensure it don't try to draw it if it not visible
             RectangleF bounds = pageUnderGraphicsPath.GetBounds();

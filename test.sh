@@ -1,0 +1,11 @@
+#!/bin/bash
+# Builds every part and runs all tests under Mono and Xvfb, installing them where missing.
+set -e
+cd "$(dirname "$0")"
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || [ ! -f /usr/lib/mono/4.5/Mono.Data.Sqlite.dll ]; then
+    apt-get update
+    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb xauth
+fi
+export MONO_IOMAP=all
+dotnet build MyAlbum.slnx
+xvfb-run -a dotnet test MyAlbum.slnx --no-build
