@@ -31,9 +31,7 @@ namespace MyAlbum.DBAdapter
         private string databaseName;
         public void OpenDB(string databaseDir, string databaseName)
         {
-            // The path is built by plain concatenation; databaseDir is expected without a trailing
-            // backslash.
-            String connStr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + databaseDir + "\\" + databaseName; 
+            String connStr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(databaseDir, databaseName); 
             
             // Kept so CompressDatabase can find the file and reopen it afterwards.
             this.databaseDir = databaseDir;
@@ -302,8 +300,8 @@ namespace MyAlbum.DBAdapter
             try
             {
                 JRO.JetEngine jro = new JRO.JetEngineClass();
-                String dbPath = this.databaseDir + "\\" + this.databaseName;
-                String dbBackup = this.databaseDir + "\\" + this.databaseName + ".bak";
+                String dbPath = Path.Combine(this.databaseDir, this.databaseName);
+                String dbBackup = dbPath + ".bak";
                 // FileInfo.Exists is read once and cached, so the later Delete after CopyTo still
                 // works on the path even though the file has changed.
                 FileInfo fileDBBackup = new FileInfo(dbBackup);
