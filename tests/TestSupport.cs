@@ -38,3 +38,20 @@ namespace MyAlbum.Tests
         }
     }
 }
+
+namespace MyAlbum.Tests
+{
+    public static class TestPaths
+    {
+        /// <summary>The checkout's root folder, found above the test's output folder.</summary>
+        public static string Root
+        {
+            get
+            {
+                DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                while (!Directory.Exists(Path.Combine(dir.FullName, "006_MyAlbum"))) dir = dir.Parent;
+                return dir.FullName;
+            }
+        }
+    }
+}

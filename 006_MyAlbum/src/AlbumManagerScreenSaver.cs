@@ -153,8 +153,8 @@ namespace MyAlbum
 
                 // Layout is PhotoDir\Topic<category>\Album<album>\Photo<photo>.jpg, e.g.
                 // Topic3\Album12\Photo45.jpg.
-                string phsicalPath = _photoesDir + "\\Topic" + category.OID + "\\Album" + album.OID +
-                    "\\Photo" + photo.OID + ".jpg";
+                string phsicalPath = Path.Combine(_photoesDir, "Topic" + category.OID, "Album" + album.OID,
+                    "Photo" + photo.OID + ".jpg");
                 Image picImg = Image.FromFile(phsicalPath);
 
                 return picImg;
@@ -437,10 +437,11 @@ namespace MyAlbum
 
         private void StartScreenSavers()
         {
-            for (int i = 0; i < _screenSaverForms.Length; i++)
+            for (int i = 1; i < _screenSaverForms.Length; i++)
             {
-                Application.Run(_screenSaverForms[i]);
+                _screenSaverForms[i].Show();
             }
+            Application.Run(_screenSaverForms[0]);
         }
 
         #endregion Actions
@@ -452,7 +453,7 @@ namespace MyAlbum
         {
             // Only the first two characters are compared, so "/c" matches with or without a
             // trailing ":handle".
-            if ((args.Length > 0) && (args[0].ToLower().Trim().Substring(0, 2).Equals("/c")))
+            if ((args.Length > 0) && (args[0].ToLower().Trim().StartsWith("/c")))
             {
                 // Windows passes the preview window handle as an unsigned decimal, so it is parsed
                 // as uint and widened, which keeps handles above int.MaxValue from overflowing.
