@@ -5,7 +5,6 @@ using System.Drawing;
 using MyAlbum.Controls.General;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using MyAlbum.Controls.TagData;
 
 namespace MyAlbum.Controls
 {

@@ -103,7 +103,10 @@ namespace MyAlbum.Controls
 			}
 			set
 			{
-				this.thumbnailColumns = value;
+				// At least one column, and the thumbnails already shown follow the new count.
+				this.thumbnailColumns = Math.Max(1, value);
+				if (thumbnailArrayList.Count > 0)
+					AdjustThumbnailLocation(GetFirstThumbnail().Width, GetFirstThumbnail().Height);
 			}
 		}
 
@@ -562,7 +565,7 @@ namespace MyAlbum.Controls
 
 			int newIndex = photoModel.SeqNo-1;
 			// ensure [0, thumbnailArrayList.Count-1) as new index
-			if(photoModel.SeqNo<0)
+			if(photoModel.SeqNo<1)
 				newIndex = 0;
 			else if(photoModel.SeqNo >= this.ThumbnailCount)
 				newIndex = this.ThumbnailCount-1;
@@ -667,8 +670,8 @@ namespace MyAlbum.Controls
 				if(ty >= thumbnail.Location.Y)//row hit
 				{
 					if( (ty <= thumbnail.Location.Y+thumbnail.Height) //col hit
-						&&	(tx >= thumbnail.Width*(index%this.thumbnailColumns))
-						&&	(tx <= thumbnail.Width*(index%this.thumbnailColumns+1))
+						&&	(tx >= thumbnail.Location.X)
+						&&	(tx <= thumbnail.Location.X+thumbnail.Width)
 						)//col hit
 					{
 						// hit ok
