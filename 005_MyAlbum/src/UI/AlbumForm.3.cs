@@ -7,12 +7,8 @@ namespace MyAlbum.UI
 	using System.Data.SqlClient;
 	using System.Drawing.Printing;
 	using System.IO;
-using ExpTreeLib;
 using MyAlbum.Controls;
 	using MyAlbum.Document;
-	using MyAlbum.Properties;
-	using UILocalization;
-using BZScreenSaver;
 	
 	public partial class AlbumForm : System.Windows.Forms.Form
 	{

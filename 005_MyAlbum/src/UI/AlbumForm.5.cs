@@ -6,12 +6,6 @@ using System.Windows.Forms;
 
 using MyAlbum.Document;
 using MyAlbum.Controls;
-using MyAlbum.Data;
-using MyAlbum.Util;
-using BZ.Data;
-using BZ.Data.QueryBuilder;
-using BZ.Windows.Forms;
-using BZ.ExpTreeLib;
 
 namespace MyAlbum.UI {
     /// <summary>
@@ -270,12 +264,5 @@ namespace MyAlbum.UI {
             SearchByDate = 0,
             SearchByText = 1
         }
-
-        /*******************/
-        /* Create Folder ***/
-        /*******************/
-        private delegate void SetCurrentFolderThumbnailcallback(Thumbnail thumbnail);
-
-        private delegate void SetFolderThumbnailList2ListViewCallback();
     }
 }

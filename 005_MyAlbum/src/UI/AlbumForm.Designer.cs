@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ExpTreeLib;
 
 using MyAlbum.Controls;
-using MyAlbum.Properties;
 
 namespace MyAlbum.UI
 {
@@ -679,7 +678,7 @@ namespace MyAlbum.UI
 			this.leftButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.leftButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
 			this.leftButton.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.leftButton.Image = global::MyAlbum.Properties.ImageResource.leftArrowRectIcon;
+			this.leftButton.Image = global::MyAlbum.ImageResource.leftArrowRectIcon;
 			this.leftButton.Location = new System.Drawing.Point(8, 95);
 			this.leftButton.Name = "leftButton";
 			this.leftButton.Size = new System.Drawing.Size(52, 24);
@@ -692,7 +691,7 @@ namespace MyAlbum.UI
 			this.rightButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.rightButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
 			this.rightButton.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.rightButton.Image = global::MyAlbum.Properties.ImageResource.rightArrowRectIcon;
+			this.rightButton.Image = global::MyAlbum.ImageResource.rightArrowRectIcon;
 			this.rightButton.Location = new System.Drawing.Point(67, 95);
 			this.rightButton.Name = "rightButton";
 			this.rightButton.Size = new System.Drawing.Size(52, 24);
@@ -995,7 +994,7 @@ namespace MyAlbum.UI
 			// 
 			// albumPhotoUpToolStripButton
 			// 
-			this.albumPhotoUpToolStripButton.Image = global::MyAlbum.Properties.ImageResource.upArrowRectIcon;
+			this.albumPhotoUpToolStripButton.Image = global::MyAlbum.ImageResource.upArrowRectIcon;
 			this.albumPhotoUpToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.albumPhotoUpToolStripButton.Name = "albumPhotoUpToolStripButton";
 			this.albumPhotoUpToolStripButton.Size = new System.Drawing.Size(37, 22);
@@ -1004,7 +1003,7 @@ namespace MyAlbum.UI
 			// 
 			// albumPhotoDownToolStripButton
 			// 
-			this.albumPhotoDownToolStripButton.Image = global::MyAlbum.Properties.ImageResource.downArrowRectIcon;
+			this.albumPhotoDownToolStripButton.Image = global::MyAlbum.ImageResource.downArrowRectIcon;
 			this.albumPhotoDownToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.albumPhotoDownToolStripButton.Name = "albumPhotoDownToolStripButton";
 			this.albumPhotoDownToolStripButton.Size = new System.Drawing.Size(49, 22);
@@ -1018,7 +1017,7 @@ namespace MyAlbum.UI
             this.sortAlbumPhotoesByDateDescendingToolStripMenuItem,
             this.sortAlbumPhotoesByTitleAscendingToolStripMenuItem,
             this.sortAlbumPhotoesByTitleDescendingToolStripMenuItem});
-			this.sortAlbumPhotoesToolStripDropDownButton.Image = global::MyAlbum.Properties.ImageResource.ascending;
+			this.sortAlbumPhotoesToolStripDropDownButton.Image = global::MyAlbum.ImageResource.ascending;
 			this.sortAlbumPhotoesToolStripDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.sortAlbumPhotoesToolStripDropDownButton.Name = "sortAlbumPhotoesToolStripDropDownButton";
 			this.sortAlbumPhotoesToolStripDropDownButton.Size = new System.Drawing.Size(58, 22);
@@ -1026,7 +1025,7 @@ namespace MyAlbum.UI
 			// 
 			// sortAlbumPhotoesByDateAscendingToolStripMenuItem
 			// 
-			this.sortAlbumPhotoesByDateAscendingToolStripMenuItem.Image = global::MyAlbum.Properties.ImageResource.ascending;
+			this.sortAlbumPhotoesByDateAscendingToolStripMenuItem.Image = global::MyAlbum.ImageResource.ascending;
 			this.sortAlbumPhotoesByDateAscendingToolStripMenuItem.Name = "sortAlbumPhotoesByDateAscendingToolStripMenuItem";
 			this.sortAlbumPhotoesByDateAscendingToolStripMenuItem.Size = new System.Drawing.Size(214, 22);
 			this.sortAlbumPhotoesByDateAscendingToolStripMenuItem.Text = "Sort by date ascending";
@@ -1034,7 +1033,7 @@ namespace MyAlbum.UI
 			// 
 			// sortAlbumPhotoesByDateDescendingToolStripMenuItem
 			// 
-			this.sortAlbumPhotoesByDateDescendingToolStripMenuItem.Image = global::MyAlbum.Properties.ImageResource.descending;
+			this.sortAlbumPhotoesByDateDescendingToolStripMenuItem.Image = global::MyAlbum.ImageResource.descending;
 			this.sortAlbumPhotoesByDateDescendingToolStripMenuItem.Name = "sortAlbumPhotoesByDateDescendingToolStripMenuItem";
 			this.sortAlbumPhotoesByDateDescendingToolStripMenuItem.Size = new System.Drawing.Size(214, 22);
 			this.sortAlbumPhotoesByDateDescendingToolStripMenuItem.Text = " Sort by date descending";
@@ -1042,7 +1041,7 @@ namespace MyAlbum.UI
 			// 
 			// sortAlbumPhotoesByTitleAscendingToolStripMenuItem
 			// 
-			this.sortAlbumPhotoesByTitleAscendingToolStripMenuItem.Image = global::MyAlbum.Properties.ImageResource.ascendingT;
+			this.sortAlbumPhotoesByTitleAscendingToolStripMenuItem.Image = global::MyAlbum.ImageResource.ascendingT;
 			this.sortAlbumPhotoesByTitleAscendingToolStripMenuItem.Name = "sortAlbumPhotoesByTitleAscendingToolStripMenuItem";
 			this.sortAlbumPhotoesByTitleAscendingToolStripMenuItem.Size = new System.Drawing.Size(214, 22);
 			this.sortAlbumPhotoesByTitleAscendingToolStripMenuItem.Text = " Sort by title ascending";
@@ -1050,7 +1049,7 @@ namespace MyAlbum.UI
 			// 
 			// sortAlbumPhotoesByTitleDescendingToolStripMenuItem
 			// 
-			this.sortAlbumPhotoesByTitleDescendingToolStripMenuItem.Image = global::MyAlbum.Properties.ImageResource.descendingT;
+			this.sortAlbumPhotoesByTitleDescendingToolStripMenuItem.Image = global::MyAlbum.ImageResource.descendingT;
 			this.sortAlbumPhotoesByTitleDescendingToolStripMenuItem.Name = "sortAlbumPhotoesByTitleDescendingToolStripMenuItem";
 			this.sortAlbumPhotoesByTitleDescendingToolStripMenuItem.Size = new System.Drawing.Size(214, 22);
 			this.sortAlbumPhotoesByTitleDescendingToolStripMenuItem.Text = "Sort by title descending";
@@ -1215,7 +1214,7 @@ namespace MyAlbum.UI
             | System.Windows.Forms.AnchorStyles.Right)));
 			this.showNextButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(113)))), ((int)(((byte)(111)))), ((int)(((byte)(100)))));
 			this.showNextButton.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.showNextButton.Image = global::MyAlbum.Properties.ImageResource.nextArrowIcon;
+			this.showNextButton.Image = global::MyAlbum.ImageResource.nextArrowIcon;
 			this.showNextButton.Location = new System.Drawing.Point(101, 343);
 			this.showNextButton.Name = "showNextButton";
 			this.showNextButton.Size = new System.Drawing.Size(46, 24);
@@ -1229,7 +1228,7 @@ namespace MyAlbum.UI
             | System.Windows.Forms.AnchorStyles.Right)));
 			this.showPrevButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(113)))), ((int)(((byte)(111)))), ((int)(((byte)(100)))));
 			this.showPrevButton.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.showPrevButton.Image = global::MyAlbum.Properties.ImageResource.prevArrowIcon;
+			this.showPrevButton.Image = global::MyAlbum.ImageResource.prevArrowIcon;
 			this.showPrevButton.Location = new System.Drawing.Point(45, 343);
 			this.showPrevButton.Name = "showPrevButton";
 			this.showPrevButton.Size = new System.Drawing.Size(46, 24);
@@ -1513,7 +1512,7 @@ namespace MyAlbum.UI
             this.sortFolderPhotoesByDateDescendingToolStripMenuItem,
             this.sortFolderPhotoesByTitleAscendingToolStripMenuItem,
             this.sortFolderPhotoesByTitleDescendingToolStripMenuItem});
-			this.sortFolderPhotoesToolStripDropDownButton.Image = global::MyAlbum.Properties.ImageResource.ascending;
+			this.sortFolderPhotoesToolStripDropDownButton.Image = global::MyAlbum.ImageResource.ascending;
 			this.sortFolderPhotoesToolStripDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.sortFolderPhotoesToolStripDropDownButton.Name = "sortFolderPhotoesToolStripDropDownButton";
 			this.sortFolderPhotoesToolStripDropDownButton.Size = new System.Drawing.Size(160, 22);
@@ -1521,7 +1520,7 @@ namespace MyAlbum.UI
 			// 
 			// sortFolderPhotoesByDateAscendingToolStripMenuItem
 			// 
-			this.sortFolderPhotoesByDateAscendingToolStripMenuItem.Image = global::MyAlbum.Properties.ImageResource.ascending;
+			this.sortFolderPhotoesByDateAscendingToolStripMenuItem.Image = global::MyAlbum.ImageResource.ascending;
 			this.sortFolderPhotoesByDateAscendingToolStripMenuItem.Name = "sortFolderPhotoesByDateAscendingToolStripMenuItem";
 			this.sortFolderPhotoesByDateAscendingToolStripMenuItem.Size = new System.Drawing.Size(214, 22);
 			this.sortFolderPhotoesByDateAscendingToolStripMenuItem.Text = "Sort by date ascending";
@@ -1529,7 +1528,7 @@ namespace MyAlbum.UI
 			// 
 			// sortFolderPhotoesByDateDescendingToolStripMenuItem
 			// 
-			this.sortFolderPhotoesByDateDescendingToolStripMenuItem.Image = global::MyAlbum.Properties.ImageResource.descending;
+			this.sortFolderPhotoesByDateDescendingToolStripMenuItem.Image = global::MyAlbum.ImageResource.descending;
 			this.sortFolderPhotoesByDateDescendingToolStripMenuItem.Name = "sortFolderPhotoesByDateDescendingToolStripMenuItem";
 			this.sortFolderPhotoesByDateDescendingToolStripMenuItem.Size = new System.Drawing.Size(214, 22);
 			this.sortFolderPhotoesByDateDescendingToolStripMenuItem.Text = " Sort by date descending";
@@ -1537,7 +1536,7 @@ namespace MyAlbum.UI
 			// 
 			// sortFolderPhotoesByTitleAscendingToolStripMenuItem
 			// 
-			this.sortFolderPhotoesByTitleAscendingToolStripMenuItem.Image = global::MyAlbum.Properties.ImageResource.ascendingT;
+			this.sortFolderPhotoesByTitleAscendingToolStripMenuItem.Image = global::MyAlbum.ImageResource.ascendingT;
 			this.sortFolderPhotoesByTitleAscendingToolStripMenuItem.Name = "sortFolderPhotoesByTitleAscendingToolStripMenuItem";
 			this.sortFolderPhotoesByTitleAscendingToolStripMenuItem.Size = new System.Drawing.Size(214, 22);
 			this.sortFolderPhotoesByTitleAscendingToolStripMenuItem.Text = " Sort by title ascending";
@@ -1545,7 +1544,7 @@ namespace MyAlbum.UI
 			// 
 			// sortFolderPhotoesByTitleDescendingToolStripMenuItem
 			// 
-			this.sortFolderPhotoesByTitleDescendingToolStripMenuItem.Image = global::MyAlbum.Properties.ImageResource.descendingT;
+			this.sortFolderPhotoesByTitleDescendingToolStripMenuItem.Image = global::MyAlbum.ImageResource.descendingT;
 			this.sortFolderPhotoesByTitleDescendingToolStripMenuItem.Name = "sortFolderPhotoesByTitleDescendingToolStripMenuItem";
 			this.sortFolderPhotoesByTitleDescendingToolStripMenuItem.Size = new System.Drawing.Size(214, 22);
 			this.sortFolderPhotoesByTitleDescendingToolStripMenuItem.Text = "Sort by title descending";
@@ -1632,7 +1631,7 @@ namespace MyAlbum.UI
 			this.showNextFolderImagebuttonXP.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.showNextFolderImagebuttonXP.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
 			this.showNextFolderImagebuttonXP.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.showNextFolderImagebuttonXP.Image = global::MyAlbum.Properties.ImageResource.nextArrowIcon;
+			this.showNextFolderImagebuttonXP.Image = global::MyAlbum.ImageResource.nextArrowIcon;
 			this.showNextFolderImagebuttonXP.Location = new System.Drawing.Point(98, 243);
 			this.showNextFolderImagebuttonXP.Name = "showNextFolderImagebuttonXP";
 			this.showNextFolderImagebuttonXP.Size = new System.Drawing.Size(55, 24);
@@ -1645,7 +1644,7 @@ namespace MyAlbum.UI
 			this.showPreviousFolderImagebuttonXP.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.showPreviousFolderImagebuttonXP.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
 			this.showPreviousFolderImagebuttonXP.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.showPreviousFolderImagebuttonXP.Image = global::MyAlbum.Properties.ImageResource.prevArrowIcon;
+			this.showPreviousFolderImagebuttonXP.Image = global::MyAlbum.ImageResource.prevArrowIcon;
 			this.showPreviousFolderImagebuttonXP.Location = new System.Drawing.Point(42, 243);
 			this.showPreviousFolderImagebuttonXP.Name = "showPreviousFolderImagebuttonXP";
 			this.showPreviousFolderImagebuttonXP.Size = new System.Drawing.Size(55, 24);
@@ -1806,7 +1805,7 @@ namespace MyAlbum.UI
             this.sortByDateSearchedThumbnailToolStripMenuItem,
             this.sortByAlbumSearchedThumbnailToolStripMenuItem,
             this.sortByTitleSearchedThumbnailToolStripMenuItem});
-			this.sortSearchedThumbnailToolStripDropDownButton.Image = global::MyAlbum.Properties.ImageResource.ascending;
+			this.sortSearchedThumbnailToolStripDropDownButton.Image = global::MyAlbum.ImageResource.ascending;
 			this.sortSearchedThumbnailToolStripDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.sortSearchedThumbnailToolStripDropDownButton.Name = "sortSearchedThumbnailToolStripDropDownButton";
 			this.sortSearchedThumbnailToolStripDropDownButton.Size = new System.Drawing.Size(58, 22);
@@ -2053,7 +2052,7 @@ namespace MyAlbum.UI
             | System.Windows.Forms.AnchorStyles.Right)));
 			this.showNextSearchedPhotoButtonXP.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(113)))), ((int)(((byte)(111)))), ((int)(((byte)(100)))));
 			this.showNextSearchedPhotoButtonXP.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.showNextSearchedPhotoButtonXP.Image = global::MyAlbum.Properties.ImageResource.nextArrowIcon;
+			this.showNextSearchedPhotoButtonXP.Image = global::MyAlbum.ImageResource.nextArrowIcon;
 			this.showNextSearchedPhotoButtonXP.Location = new System.Drawing.Point(105, 350);
 			this.showNextSearchedPhotoButtonXP.Name = "showNextSearchedPhotoButtonXP";
 			this.showNextSearchedPhotoButtonXP.Size = new System.Drawing.Size(45, 24);
@@ -2067,7 +2066,7 @@ namespace MyAlbum.UI
             | System.Windows.Forms.AnchorStyles.Right)));
 			this.showPrevSearchedPhotoButtonXP.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(113)))), ((int)(((byte)(111)))), ((int)(((byte)(100)))));
 			this.showPrevSearchedPhotoButtonXP.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.showPrevSearchedPhotoButtonXP.Image = global::MyAlbum.Properties.ImageResource.prevArrowIcon;
+			this.showPrevSearchedPhotoButtonXP.Image = global::MyAlbum.ImageResource.prevArrowIcon;
 			this.showPrevSearchedPhotoButtonXP.Location = new System.Drawing.Point(45, 350);
 			this.showPrevSearchedPhotoButtonXP.Name = "showPrevSearchedPhotoButtonXP";
 			this.showPrevSearchedPhotoButtonXP.Size = new System.Drawing.Size(45, 24);

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BZ.Document;
 using MyAlbum.Controls;
 using MyAlbum.Document;
-using MyAlbum.Util;
 
 #pragma warning disable 1591
 namespace MyAlbum.UI {

@@ -6,16 +6,10 @@ using System.Configuration;
 using System.IO;
 using System.Collections.Generic;
 
-using MetadataExtractor;
 
 using MyAlbum.Document;
-using MyAlbum.CtlXP;
-using MyAlbum.CategoryEventHandler;
-using MyAlbum.IO;
 using MyAlbum.Controls;
-using MyAlbum.Controls.Dialog;
 using MyAlbum.Controls.General;
-using MyAlbum.Controls.Browser;
 
 namespace MyAlbum.UI
 {
