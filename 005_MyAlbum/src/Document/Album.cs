@@ -127,7 +127,7 @@ namespace MyAlbum.Document
 				if( OID > -1 ){
 					string categoryDir = _parentCategory.CategoryDir;
 					if( categoryDir != null ){
-						return categoryDir + @"\Album" + OID;
+						return Path.Combine(categoryDir, "Album" + OID);
 					}
 				}
 				return null;

@@ -101,8 +101,8 @@ namespace MyAlbum.Document
             get
             {
                 Document.SystemSettings sett = Document.SystemSettings.Instance();
-                // For an OID of 7, this gives the photo directory followed by "\Topic7".
-                return sett.PhotoDirectory + @"\Topic" + OID;
+                // For an OID of 7, this gives the folder Topic7 in the photo directory.
+                return System.IO.Path.Combine(sett.PhotoDirectory, "Topic" + OID);
             }
         }
         #endregion

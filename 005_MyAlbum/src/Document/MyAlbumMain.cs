@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Diagnostics;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -142,6 +143,7 @@ namespace MyAlbum.Document
 			string dbDir = ConfigurationManager.AppSettings["DBDir"];
 			string dbName = ConfigurationManager.AppSettings["DBName"];
 			dbManager = DBManager.Instance();
+			Directory.CreateDirectory(dbDir);
 			dbManager.OpenDB(dbDir, dbName);
 			systemSettings = SystemSettings.Instance();
 			systemSettings.Initialize();

@@ -210,7 +210,7 @@ namespace MyAlbum.Document
 
 				if (albumDir != null && this.OID > -1)
 				{
-					string normalFilePath = albumDir + @"\Photo" + this.OID + @".jpg";
+					string normalFilePath = Path.Combine(albumDir, "Photo" + this.OID + @".jpg");
 					string encryptedFilePath = normalFilePath + MyAlbumMain.EncryptedFileNameExt;
 					
 					if (this._parentAlbum != null && this._parentAlbum.Locked || File.Exists(encryptedFilePath) ) 

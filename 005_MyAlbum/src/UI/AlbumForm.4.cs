@@ -15,6 +15,14 @@ namespace MyAlbum.UI
 {
 	public partial class AlbumForm : System.Windows.Forms.Form
 	{
+		// Mono repaints the status bar whenever a panel's text is set, even to the same text, so
+		// the owner-draw handler below sets only texts that changed.
+		private static void SetPanelText(StatusBarPanel panel, string text)
+		{
+			if (panel.Text != text)
+				panel.Text = text;
+		}
+
 		/// <summary>
 		/// Owner-draw handler for the status bar's scale panel. It also refreshes the file name,
 		/// image size and file size panels from whichever picture box belongs to the selected tab.
@@ -48,11 +56,11 @@ namespace MyAlbum.UI
 			// nothing is selected.
 			if (image != null) {
 				// ファイルサイズ
-				sbpnlFileName.Text = "Loaded: " + path;
+				SetPanelText(sbpnlFileName, "Loaded: " + path);
 				if (processingPhoto) {
-					sbpnlImageSize.Text = String.Format("{0:#} x {1:#}", image.Width, image.Height );
+					SetPanelText(sbpnlImageSize, String.Format("{0:#} x {1:#}", image.Width, image.Height ));
 				} else {
-					sbpnlImageSize.Text = "";
+					SetPanelText(sbpnlImageSize, "");
 				}
 				FileInfo file = new FileInfo(path);
 				if (file.Exists) {
@@ -61,22 +69,22 @@ namespace MyAlbum.UI
 					// "1.50MB". Anything smaller uses integer division into kB, so 3000 bytes
 					// gives "2kB".
 					if (fileSize > 1024*1024) {
-						sbpnFileSize.Text = String.Format("{0:f2}MB", fileSize/1048576.0f );
+						SetPanelText(sbpnFileSize, String.Format("{0:f2}MB", fileSize/1048576.0f ));
 					} else {
-						sbpnFileSize.Text = String.Format("{0:d1}kB", fileSize/1024);
+						SetPanelText(sbpnFileSize, String.Format("{0:d1}kB", fileSize/1024));
 					}
 				} else {
-					sbpnFileSize.Text = "";
+					SetPanelText(sbpnFileSize, "");
 				}
 			} else {
 				if (path != null)  {
-					sbpnlFileName.Text = "Unable to load: " + path;
-					sbpnlImageSize.Text = "";
-					sbpnFileSize.Text = "";
+					SetPanelText(sbpnlFileName, "Unable to load: " + path);
+					SetPanelText(sbpnlImageSize, "");
+					SetPanelText(sbpnFileSize, "");
 				} else {
-					sbpnlFileName.Text = "No photo selected";
-					sbpnlImageSize.Text = "";
-					sbpnFileSize.Text = "";
+					SetPanelText(sbpnlFileName, "No photo selected");
+					SetPanelText(sbpnlImageSize, "");
+					SetPanelText(sbpnFileSize, "");
 				}
 			}
 
@@ -770,7 +778,7 @@ namespace MyAlbum.UI
 						photoBaseDir = "photoes";
 					}
 
-					string newDir = folderBrowserDialog.SelectedPath + "\\" + photoBaseDir;
+					string newDir = Path.Combine(folderBrowserDialog.SelectedPath, photoBaseDir);
 					DirectoryInfo nd = new DirectoryInfo(newDir);
 
 					// If the target folder already exists, it is adopted as it is and nothing is
