@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace MyAlbum.Controls
 {
     /// <summary>
-    /// A DataGrid that reports the change of its current row and takes AlbumControls dropped on
-    /// a row.
+    /// A DataGrid that reports the user's change of the current row and takes AlbumControls
+    /// dropped on a row.
     /// </summary>
     public class BZDataGrid : DataGrid
     {
@@ -26,9 +26,22 @@ namespace MyAlbum.Controls
             }
         }
 
-        protected override void OnCurrentCellChanged(System.EventArgs e)
+        // Only the user's choice of a row is reported; the program selects rows itself and
+        // then calls FireRowSelectChanged.
+        protected override void OnMouseUp(MouseEventArgs e)
         {
-            base.OnCurrentCellChanged(e);
+            base.OnMouseUp(e);
+            CheckRowChanged();
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            CheckRowChanged();
+        }
+
+        private void CheckRowChanged()
+        {
             if (CurrentRowIndex != lastRow)
             {
                 FireRowSelectChanged(CurrentRowIndex);

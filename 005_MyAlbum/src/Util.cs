@@ -171,7 +171,7 @@ namespace MyAlbum
 
 				using (Graphics gfx = Graphics.FromImage(wallpaperImage))
 				{
-					gfx.DrawImage(image, screenSize, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
+					gfx.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
 				}
 
 				return wallpaperImage;

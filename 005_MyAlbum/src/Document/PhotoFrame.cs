@@ -21,8 +21,8 @@ namespace MyAlbum.Document
 		public PhotoFrame(FrameXMLSchema.frameRow row)
 		{
 			// Paths are relative to the working directory, under the frames folder.
-			this.frameFileName = "frames\\"+row.frameFileName;
-			this.thumbnailFileName ="frames\\"+row.thumbnailFileName;
+			this.frameFileName = System.IO.Path.Combine("frames", row.frameFileName);
+			this.thumbnailFileName = System.IO.Path.Combine("frames", row.thumbnailFileName);
 			this.category = row.category;
 			// Thicknesses are pixel widths of the border strips in the unrotated frame file.
 			this.pageIndex = (int) row.pageIndex;

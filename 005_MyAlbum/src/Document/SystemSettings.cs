@@ -225,7 +225,9 @@ namespace MyAlbum.Document
 		{
 			get
 			{
-                return albumSettings.PhotoFrameColor4Print;
+                // Mono saves an unchanged colour as an empty value, which reads back as Color.Empty.
+                System.Drawing.Color color = albumSettings.PhotoFrameColor4Print;
+                return color.IsEmpty ? System.Drawing.Color.Yellow : color;
 			}
 			set
 			{
@@ -238,7 +240,8 @@ namespace MyAlbum.Document
 		{
 			get
 			{
-                return albumSettings.PhotoMaskColor4Print;
+                System.Drawing.Color color = albumSettings.PhotoMaskColor4Print;
+                return color.IsEmpty ? System.Drawing.Color.White : color;
 			}
 			set
 			{

@@ -71,9 +71,9 @@ namespace MyAlbum.UI
                     break;
                 }
             }
-            // The result is the number of photos shown, and the loop never lets it exceed
-            // UPPER_LIMIT_OF_PHOTOES.
-            e.Result = photoCount;
+            // The result is the number of photos shown, or the number found when the display limit
+            // cut the list short.
+            e.Result = photoCount >= UPPER_LIMIT_OF_PHOTOES ? photoList.Count : photoCount;
         }
 
         private void backgroundWorker4SearchPhotoes_ProgressChanged(object sender, ProgressChangedEventArgs e)

@@ -47,7 +47,7 @@ using MyAlbum.Controls;
 			toolStripMenuItemAlbum.Text = UILocalization.GetConfigString("AlbumForm.Menu.Album.Text");
 			toolStripMenuItemAlbumAdd.Text = UILocalization.GetConfigString("addAlbumButton.Text");
 			toolStripMenuItemAlbumDelete.Text = UILocalization.GetConfigString("deleteAlbumButton.Text");
-			toolStripMenuItemAlbumLock.Text = UILocalization.GetConfigString("lockUnlockAlbumButton.lock.Text");
+			toolStripMenuItemAlbumLock.Text = UILocalization.GetConfigString(albumList.SelectedAlbum != null && albumList.SelectedAlbum.Locked ? "lockUnlockAlbumButton.unlock.Text" : "lockUnlockAlbumButton.lock.Text");
 
 			toolStripMenuItemPhoto.Text = UILocalization.GetConfigString("AlbumForm.Menu.Photo.Text");
 			toolStripMenuItemPhotoAdd.Text = UILocalization.GetConfigString("addPhotoButton.Text");
@@ -105,7 +105,7 @@ using MyAlbum.Controls;
 			setAlbumImageButton.Text = UILocalization.GetConfigString("setAlbumImageButton.Text");
 			addAlbumButton.Text = UILocalization.GetConfigString("addAlbumButton.Text");
 			deleteAlbumButton.Text = UILocalization.GetConfigString("deleteAlbumButton.Text");
-			lockUnlockAlbumButtonXP.Text = UILocalization.GetConfigString("lockUnlockAlbumButton.lock.Text");
+			lockUnlockAlbumButtonXP.Text = UILocalization.GetConfigString(albumList.SelectedAlbum != null && albumList.SelectedAlbum.Locked ? "lockUnlockAlbumButton.unlock.Text" : "lockUnlockAlbumButton.lock.Text");
 
 
 			// Album Detail(Photo) Part

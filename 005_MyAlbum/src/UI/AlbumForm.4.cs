@@ -162,7 +162,7 @@ namespace MyAlbum.UI
 			// The source category is the grid's current row, while the destination is the row the
 			// album was dropped on.
 			int currentCategoryRow = categoryDataGrid.CurrentRowIndex;
-			if (currentCategoryRow < 0) {
+			if (currentCategoryRow < 0 || categoryRow == currentCategoryRow) {
 				return;
 			}
 			Category oldCategory = albumManager.Categories[currentCategoryRow];
@@ -180,7 +180,7 @@ namespace MyAlbum.UI
 		private void addAlbumButton_Click(object sender, System.EventArgs e)
 		{
 			int categoryIdx = categoryDataGrid.CurrentRowIndex;
-			Category category = albumManager.Categories[categoryIdx];
+			Category category = categoryIdx < 0 ? null : albumManager.Categories[categoryIdx];
 			if (categoryIdx < 0 || category == null) {
 				MessageBox.Show(this,
 					UILocalization.GetConfigString("AddAlbum.TopicNotSelected.Msg"), 
@@ -392,8 +392,12 @@ namespace MyAlbum.UI
 			albumManager.Categories.CategoryListChanged -= this.categoryListChangedHandler;
 			// Binding to null first makes the grid drop the old list before binding the current
 			// one again.
+			// Rebinding moves the grid to the first row; the selected category's row is kept.
+			int row = categoryDataGrid.CurrentRowIndex;
 			categoryDataGrid.SetDataBinding(null, null);
 			categoryDataGrid.SetDataBinding(albumManager.Categories, null);
+			if (row >= 0 && row < albumManager.Categories.Count)
+				categoryDataGrid.CurrentRowIndex = row;
 			albumManager.Categories.CategoryChanged += this.categoryChangedHandler;
 			albumManager.Categories.CategoryListChanged += this.categoryListChangedHandler;
 			categoryDataGrid.ResumeLayout();
@@ -419,7 +423,7 @@ namespace MyAlbum.UI
 		private void deleteCategory_Click(object sender, System.EventArgs e)
 		{
 			int row = categoryDataGrid.CurrentRowIndex;
-			Category tobeDeleted = albumManager.Categories[row];
+			Category tobeDeleted = row < 0 ? null : albumManager.Categories[row];
 			if(tobeDeleted == null || row < 0) {
 				MessageBox.Show(this, 
 					UILocalization.GetConfigString("DeleteCategory.TopicNotSelected.Msg"),
@@ -517,10 +521,11 @@ namespace MyAlbum.UI
 				addCmd.AddFiles2Album(this, dstAlbumControl, thumbnailList, fileNames);
 
 				// Each thumbnail now in the list gets the checkbox turned off and a selection
-				// handler attached.
+				// handler attached once.
 				foreach (object o in this.thumbnailList.GetThumbnails()) {
 					Thumbnail tn = o as Thumbnail;
 					tn.UseCheckBox = false;
+					tn.OnThumbnailSelected -= new MyAlbum.Controls.Thumbnail.ThumbnailSelected(this.OnThumbnailSelected);
 					tn.OnThumbnailSelected += new MyAlbum.Controls.Thumbnail.ThumbnailSelected(this.OnThumbnailSelected);
 				}
 			}
@@ -594,9 +599,7 @@ namespace MyAlbum.UI
 		private void SetWallPaper(Image photo)
 		{
 			try {
-				// The current photo is checked, but the image passed in is the one that gets
-				// applied.
-				if (CurrentPhoto != null)
+				if (photo != null)
 				{
 					DialogResult result = MessageBox.Show(this, 
 											UILocalization.GetConfigString("AlbumForm_setWallPaperMsg"),
@@ -710,7 +713,7 @@ namespace MyAlbum.UI
 		private void PrintPhoto(Image photo)
 		{
 			if (photo != null) {
-				PrintForm dlg = new PrintForm(photo, photoTitleTextBox.Text);
+				PrintForm dlg = new PrintForm(photo, photo == CurrentSearchedPhoto ? searchedPhotoTitleTextBox.Text : photoTitleTextBox.Text);
 				dlg.Show();
 			}
 		}

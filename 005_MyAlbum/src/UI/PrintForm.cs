@@ -39,7 +39,9 @@ namespace MyAlbum.UI
 			// The document is built before the saved settings are loaded, so it first takes the
 			// designer default of the check box; setting Checked below raises CheckedChanged only
 			// if the stored value differs, and that handler updates the document.
-			_photoPrintDoc = new PhotoPrintDocument(photo, photoTitle, strechToFitCheckBox.Checked);
+			// The document keeps its own copy: the main window disposes its picture when another
+			// photo is selected.
+			_photoPrintDoc = new PhotoPrintDocument(new Bitmap(photo), photoTitle, strechToFitCheckBox.Checked);
 
 			frameWidthNumEdit.InputType = NumEditType.PositiveInteger;
 			SystemSettings settings = SystemSettings.Instance();

@@ -79,6 +79,7 @@ namespace MyAlbum.UI
 			this.cancelButtonXP._Image = null;
 			resources.ApplyResources( this.cancelButtonXP, "cancelButtonXP" );
 			this.cancelButtonXP.Image = null;
+			this.cancelButtonXP.CausesValidation = false;
 			this.cancelButtonXP.Click += new System.EventHandler( this.cancelButtonXP_Click );
 			// errorProvider
 			//

@@ -1,0 +1,150 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using MyAlbum.DBAdapter;
+using MyAlbum.Document;
+using MyAlbum.UI;
+using Xunit;
+
+namespace MyAlbum.Tests
+{
+    /// <summary>
+    /// The program as MyAlbumMain starts it, on a database and photo folder in a temp folder:
+    /// the document layer, then the main window, shown. Modal dialogs that the window opens are
+    /// answered in order by the actions given to Answer.
+    /// </summary>
+    public class MainWindow : IDisposable
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        public readonly TempDatabase Db = new TempDatabase();
+        public readonly string PhotoDir;
+        public readonly AlbumForm Form;
+        public readonly MyAlbumMain Main = MyAlbumMain.Instance();
+        private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        private readonly List<Form> answered = new List<Form>();
+        private readonly Timer answerTimer = new Timer();
+
+        public MainWindow()
+        {
+            PhotoDir = Path.Combine(Db.Dir, "photoes");
+            DBManager.Instance().AddSystemSetting("PhotoDir", PhotoDir);
+            Set(Main, "dbManager", DBManager.Instance());
+            SystemSettings.Instance().CurrentLanguage = "en-US";
+            SystemSettings.Instance().Initialize();
+            Set(Main, "systemSettings", SystemSettings.Instance());
+            Set(Main, "categoryList", new CategoryList());
+            Main.Logined = false;
+            Form = new AlbumForm();
+            Main.AlbumFormView = Form;
+            answerTimer.Interval = 20;
+            answerTimer.Tick += OnAnswerTimerTick;
+            answerTimer.Start();
+            Form.Show();
+            Pump();
+        }
+
+        public static void Set(object target, string field, object value)
+        {
+            Type type = target as Type ?? target.GetType();
+            type.GetField(field, Any).SetValue(target is Type ? null : target, value);
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            foreach (MethodInfo m in target.GetType().GetMethods(Any))
+            {
+                if (m.Name == method && m.GetParameters().Length == args.Length)
+                {
+                    try { return m.Invoke(target, args); }
+                    catch (TargetInvocationException e) { throw e.InnerException; }
+                }
+            }
+            throw new MissingMethodException(method);
+        }
+
+        /// <summary>A control of the main window, by its field name.</summary>
+        public T Control<T>(string field)
+        {
+            return Get<T>(Form, field);
+        }
+
+        /// <summary>Runs a handler of the main window as its button or menu item does.</summary>
+        public object Click(string handler)
+        {
+            object result = Call(Form, handler, Form, EventArgs.Empty);
+            Pump();
+            return result;
+        }
+
+        public void Answer(params Action<Form>[] actions)
+        {
+            foreach (Action<Form> action in actions) answers.Enqueue(action);
+        }
+
+        public int Unanswered { get { return answers.Count; } }
+
+        public static Action<Form> Press(DialogResult result)
+        {
+            return form => form.DialogResult = result;
+        }
+
+        public static Action<Form> Type(string field, string text)
+        {
+            return form =>
+            {
+                ((TextBox)form.Controls.Find(field, true)[0]).Text = text;
+                ((Button)form.AcceptButton).PerformClick();
+            };
+        }
+
+        public static void Pump(int milliseconds = 100)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            do
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            } while (DateTime.Now < end);
+        }
+
+        /// <summary>Pumps messages until the condition holds, at most ten seconds.</summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < end) Pump(20);
+            Assert.True(condition());
+        }
+
+        private void OnAnswerTimerTick(object sender, EventArgs e)
+        {
+            if (answers.Count == 0) return;
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.Modal && form.Visible && !(form is ProgressForm) && !answered.Contains(form))
+                {
+                    answered.Add(form);
+                    answers.Dequeue()(form);
+                    return;
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            answerTimer.Stop();
+            UILocalization.OnUpdateUI -= (UILocalization.UpdateUI)Delegate.CreateDelegate(typeof(UILocalization.UpdateUI), Form, "UpdateUI");
+            Category.CategorySeqNoChanged -= (Category.CategorySeqNoChangedHandler)Delegate.CreateDelegate(
+                typeof(Category.CategorySeqNoChangedHandler), Main.Categories, "OnCategorySeqNoChanged");
+            foreach (Form form in new ArrayList(Application.OpenForms)) form.Dispose();
+            Db.Dispose();
+        }
+    }
+}
