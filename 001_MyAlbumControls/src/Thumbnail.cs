@@ -318,10 +318,16 @@ namespace MyAlbum.Controls
                 return;
             }
             dragBox = Rectangle.Empty;
-            // Dropped on another album, the photo was added there: it leaves its own album and
-            // list here.
-            if (DoDragDrop(this, DragDropEffects.Copy | DragDropEffects.Move) == DragDropEffects.Move
-                && parentAlbum != null && parentAlbum.AlbumModel != null && parentThumbnailList != null)
+            if (DoDragDrop(this, DragDropEffects.Copy | DragDropEffects.Move) == DragDropEffects.Move)
+            {
+                OnMovedToAnotherAlbum();
+            }
+        }
+
+        // Dropped on another album, the photo was added there: it leaves its own album and list.
+        private void OnMovedToAnotherAlbum()
+        {
+            if (parentAlbum != null && parentAlbum.AlbumModel != null && parentThumbnailList != null)
             {
                 parentAlbum.AlbumModel.DeletePhoto(photoModel);
                 Thumbnail next = parentThumbnailList.Delete(this);
