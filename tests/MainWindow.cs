@@ -24,7 +24,7 @@ namespace MyAlbum.Tests
         public readonly AlbumForm Form;
         public readonly MyAlbumMain Main = MyAlbumMain.Instance();
         private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
-        private readonly List<Form> answered = new List<Form>();
+        private Form lastAnswered;
         private readonly Timer answerTimer = new Timer();
 
         public MainWindow()
@@ -123,17 +123,26 @@ namespace MyAlbum.Tests
             Assert.True(condition());
         }
 
+        // Answers the topmost modal dialog, once for each time it comes to the top.
         private void OnAnswerTimerTick(object sender, EventArgs e)
         {
             if (answers.Count == 0) return;
+            Form top = null;
             foreach (Form form in Application.OpenForms)
             {
-                if (form.Modal && form.Visible && !(form is ProgressForm) && !answered.Contains(form))
-                {
-                    answered.Add(form);
-                    answers.Dequeue()(form);
-                    return;
-                }
+                if (form.Modal && form.Visible && !(form is ProgressForm)) top = form;
+            }
+            if (top != null && top != lastAnswered)
+            {
+                lastAnswered = top;
+                // Run from the message loop, not inside this tick, so that a dialog that the answer
+                // opens in turn gets answered too.
+                Action<Form> answer = answers.Dequeue();
+                top.BeginInvoke((MethodInvoker)(() => answer(top)));
+            }
+            else if (top == null)
+            {
+                lastAnswered = null;
             }
         }
 
