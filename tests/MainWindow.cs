@@ -25,6 +25,7 @@ namespace MyAlbum.Tests
         public readonly MyAlbumMain Main = MyAlbumMain.Instance();
         private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         private Form lastAnswered;
+        private Exception answerError;
         private readonly Timer answerTimer = new Timer();
 
         public MainWindow()
@@ -81,6 +82,7 @@ namespace MyAlbum.Tests
         {
             object result = Call(Form, handler, Form, EventArgs.Empty);
             Pump();
+            if (answerError != null) throw new InvalidOperationException("A dialog's answer failed", answerError);
             return result;
         }
 
@@ -138,7 +140,11 @@ namespace MyAlbum.Tests
                 // Run from the message loop, not inside this tick, so that a dialog that the answer
                 // opens in turn gets answered too.
                 Action<Form> answer = answers.Dequeue();
-                top.BeginInvoke((MethodInvoker)(() => answer(top)));
+                top.BeginInvoke((MethodInvoker)delegate
+                {
+                    try { answer(top); }
+                    catch (Exception ex) { answerError = ex; top.DialogResult = DialogResult.Abort; }
+                });
             }
             else if (top == null)
             {

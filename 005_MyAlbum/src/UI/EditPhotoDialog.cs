@@ -112,6 +112,9 @@ namespace MyAlbum.UI
 				return DialogResult.Cancel;
 			this.workingImage = new Bitmap(picture);
 			picture.Dispose();
+			// libgdiplus reports a resolution of 0, which Util.CropImage cannot copy.
+			if (this.workingImage.HorizontalResolution <= 0 || this.workingImage.VerticalResolution <= 0)
+				this.workingImage.SetResolution(96, 96);
 			UpdatePreview();
 			DialogResult result = ShowDialog(this.ownerForm);
 			if (result == DialogResult.OK)

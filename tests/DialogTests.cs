@@ -1,0 +1,137 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MyAlbum.Controls;
+using MyAlbum.DBAdapter;
+using MyAlbum.Document;
+using MyAlbum.UI;
+using Xunit;
+
+namespace MyAlbum.Tests
+{
+    public class DialogTests : IDisposable
+    {
+        private readonly MainWindow w = new MainWindow();
+        private readonly Album album;
+
+        public DialogTests()
+        {
+            w.Answer(MainWindow.Type("textBox", "Summer"));
+            w.Click("addAlbumButton_Click");
+            album = (Album)Albums.SelectedAlbum.AlbumModel;
+            string dir = Path.Combine(w.Db.Dir, "in");
+            Directory.CreateDirectory(dir);
+            string[] files = new[] { "a", "b", "c" }.Select(t => Path.Combine(dir, t + ".jpg")).ToArray();
+            foreach (string file in files)
+                using (Bitmap b = TempDatabase.Picture(Color.FromArgb(100, 100, 100), 200, 100)) b.Save(file, ImageFormat.Jpeg);
+            MainWindow.Call(w.Form, "OnFileDropped", Albums.SelectedAlbum, files);
+            MainWindow.Pump();
+            Photoes.GetFirstThumbnail().SelectThumbnail();
+        }
+
+        public void Dispose()
+        {
+            w.Dispose();
+        }
+
+        private AlbumListControl Albums { get { return w.Control<AlbumListControl>("albumList"); } }
+        private ThumbnailList Photoes { get { return w.Control<ThumbnailList>("thumbnailList"); } }
+
+        [Fact]
+        public void SlideShowStepsFromTheCurrentPhotoAndStopsAtTheEnd()
+        {
+            SystemSettings.Instance().SlideShowRepeat = false;
+            SystemSettings.Instance().UseTransitionEffectSlideShowForm = true;
+            w.Click("showNextPhoto");
+            w.Click("showSlideButton_Click");
+            SlideShowForm show = Application.OpenForms.OfType<SlideShowForm>().Single();
+            MainWindow.Pump(300);
+            Assert.Equal("b", MainWindow.Get<string>(show, "currentTitle"));
+
+            MainWindow.Call(show, "OnSlideTimerTick", null, EventArgs.Empty);
+            Assert.Equal("c", MainWindow.Get<string>(show, "currentTitle"));
+            Assert.NotNull(MainWindow.Get<object>(show, "effect"));
+            MainWindow.WaitFor(() => MainWindow.Get<object>(show, "effect") == null);
+
+            MainWindow.Call(show, "OnSlideTimerTick", null, EventArgs.Empty);
+            Assert.Equal("c", MainWindow.Get<string>(show, "currentTitle"));
+            Assert.False(MainWindow.Get<Timer>(show, "slideTimer").Enabled);
+            show.Close();
+        }
+
+        [Fact]
+        public void EditedPhotoIsCroppedBrightenedAndWrittenEncryptedInALockedAlbum()
+        {
+            w.Answer(f =>
+            {
+                ((TextBox)f.Controls.Find("confirmTextBox", true)[0]).Text = "pw";
+                MainWindow.Type("passwdTextBox", "pw")(f);
+            }, MainWindow.Press(DialogResult.OK));
+            w.Click("lockUnlockAlbumButtonXP_Click");
+            Photo photo = (Photo)Photoes.GetFirstThumbnail().PhotoModel;
+            Assert.EndsWith(MyAlbumMain.EncryptedFileNameExt, photo.ImageFileFullPath);
+
+            w.Answer(f =>
+            {
+                ((TrackBar)f.Controls.Find("brightnessTrackBar", true)[0]).Value = 80;
+                SelectTracker tracker = MainWindow.Get<SelectTracker>(f, "selectTracker");
+                Rectangle bounds = tracker.BoundRectangle;
+                tracker.TrackerRectangle = new Rectangle(bounds.X, bounds.Y, bounds.Width / 2, bounds.Height);
+                ((Button)f.Controls.Find("cropButton", true)[0]).PerformClick();
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            w.Click("editPhotoButton_Click");
+            Assert.Equal(0, w.Unanswered);
+
+            using (Bitmap picture = (Bitmap)photo.Picture)
+            {
+                Assert.Equal(100, picture.Width);
+                Assert.True(picture.GetPixel(50, 50).R > 130, picture.GetPixel(50, 50).ToString());
+            }
+            Assert.Equal(80, BizPhoto.GetPhotoes(album.OID)[0].Thumbnail.Height);
+            Assert.Equal(100, MainWindow.Get<Image>(w.Form, "currentPhoto").Width);
+        }
+
+        [Fact]
+        public void ScreenSaverSetupIsStoredWhereTheScreenSaverReadsIt()
+        {
+            w.Answer(f =>
+            {
+                ((NumericUpDown)f.Controls.Find("delayNumericUpDown", true)[0]).Value = 7;
+                ((CheckBox)f.Controls.Find("showTitleCheckBox", true)[0]).Checked = true;
+                ((Button)f.AcceptButton).PerformClick();
+            }, MainWindow.Press(DialogResult.OK));
+            w.Click("setupScreenSaverButtonXP_Click");
+            Assert.Equal(0, w.Unanswered);
+            Assert.Equal(7000, int.Parse(DBManager.Instance().GetSystemSetting(AlbumManagerScreenSaver.DELAY_TIME).Value) * 1000);
+            Assert.Equal(0, string.Compare(DBManager.Instance().GetSystemSetting("screenSaverShowTitle").Value, "true", true));
+
+            w.Answer(f =>
+            {
+                Assert.Equal(7, ((NumericUpDown)f.Controls.Find("delayNumericUpDown", true)[0]).Value);
+                Assert.True(((CheckBox)f.Controls.Find("showTitleCheckBox", true)[0]).Checked);
+                f.DialogResult = DialogResult.Cancel;
+            });
+            w.Click("setupScreenSaverButtonXP_Click");
+            Assert.Equal(0, w.Unanswered);
+        }
+
+        [Fact]
+        public void DateDialogCoversWholeDaysAndRefusesABackwardRange()
+        {
+            using (SearchPhotoByDateDialog dialog = new SearchPhotoByDateDialog())
+            {
+                ((DateTimePicker)dialog.Controls.Find("fromDateTimePicker", true)[0]).Value = new DateTime(2007, 3, 12, 9, 0, 0);
+                ((DateTimePicker)dialog.Controls.Find("toDateTimePicker", true)[0]).Value = new DateTime(2007, 3, 11, 9, 0, 0);
+                w.Answer(f => ((Button)f.AcceptButton).PerformClick(), MainWindow.Press(DialogResult.OK), f => f.DialogResult = DialogResult.Cancel);
+                Assert.Equal(DialogResult.Cancel, dialog.ShowDialog(w.Form));
+                Assert.Equal(0, w.Unanswered);
+                Assert.Equal(new DateTime(2007, 3, 12), dialog.FromDate);
+                Assert.Equal(new DateTime(2007, 3, 11).AddDays(1).AddTicks(-1), dialog.ToDate);
+            }
+        }
+    }
+}
