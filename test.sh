@@ -6,6 +6,7 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || [ ! -f /u
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb xauth
 fi
+bash stubs/printer/setup-printer.sh
 export MONO_IOMAP=all
 dotnet build MyAlbum.slnx
 xvfb-run -a dotnet test MyAlbum.slnx --no-build

@@ -188,6 +188,7 @@ namespace MyAlbum.Document
 				SplashScreen.SetStatus(30f, "QAlbum.NET initialized");
 				Application.EnableVisualStyles();
 				main.AlbumFormView = new AlbumForm();
+				new NewVersionChecker().CheckNewVersion();
 				Application.Run(main.AlbumFormView);
 			}catch(DBException dbException){
 				string message = dbException.Message + "\n\r" + dbException.StackTrace;
