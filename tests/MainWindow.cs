@@ -156,6 +156,8 @@ namespace MyAlbum.Tests
         {
             answerTimer.Stop();
             UILocalization.OnUpdateUI -= (UILocalization.UpdateUI)Delegate.CreateDelegate(typeof(UILocalization.UpdateUI), Form, "UpdateUI");
+            NewVersionChecker.NewVersionFoundEvent -= (NewVersionChecker.NewVersionFoundEventHandler)Delegate.CreateDelegate(
+                typeof(NewVersionChecker.NewVersionFoundEventHandler), Form, "OnNewVersionFoundEvent");
             Category.CategorySeqNoChanged -= (Category.CategorySeqNoChangedHandler)Delegate.CreateDelegate(
                 typeof(Category.CategorySeqNoChangedHandler), Main.Categories, "OnCategorySeqNoChanged");
             foreach (Form form in new ArrayList(Application.OpenForms)) form.Dispose();
