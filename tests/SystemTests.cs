@@ -145,6 +145,21 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void MenusFollowTheChosenLanguageWhichIsKept()
+        {
+            ToolStripMenuItem category = w.Control<ToolStripMenuItem>("toolStripMenuItemCategory");
+            string[] languages = { "JP", "CN", "KR", "EN" };
+            string[] expected = { "カテゴリ(&C)", "类别(&C)", "카테고리(&C)", "&Category" };
+            string[] cultures = { "ja-JP", "zh-CN", "ko-KR", "en-US" };
+            for (int i = 0; i < languages.Length; i++)
+            {
+                w.Click("toolStripMenuItemLang" + languages[i] + "_Click");
+                Assert.Equal(expected[i], category.Text);
+                Assert.Equal(cultures[i], SystemSettings.Instance().CurrentLanguage);
+            }
+        }
+
+        [Fact]
         public void AboutBoxNamesTheProgramAndExitAsksFirst()
         {
             w.Click("toolStripMenuItemHelpVersion_Click");
