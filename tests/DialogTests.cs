@@ -96,6 +96,23 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void PrintWindowKeepsItsOwnPhotoWhenAnotherIsSelected()
+        {
+            w.Click("printButtonXp_Click");
+            PrintForm print = Application.OpenForms.OfType<PrintForm>().Single();
+            w.Click("showNextPhoto");
+            PhotoPrintDocument document = MainWindow.Get<PhotoPrintDocument>(print, "_photoPrintDoc");
+            Assert.Equal("a", document.DocumentName);
+            using (Bitmap page = new Bitmap(200, 100))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                document.paintPhoto(g, new Rectangle(0, 0, 200, 100));
+                Assert.InRange(page.GetPixel(100, 50).G, 90, 110);
+            }
+            print.Close();
+        }
+
+        [Fact]
         public void ScreenSaverSetupIsStoredWhereTheScreenSaverReadsIt()
         {
             w.Answer(f =>
