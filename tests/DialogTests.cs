@@ -113,6 +113,38 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void PrintWindowTakesAFrameFromTheCatalogueAndShowsAPreview()
+        {
+            string saved = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.Combine(TestPaths.Root, "005_MyAlbum", "bin", "Debug");
+            try
+            {
+                w.Click("printButtonXp_Click");
+                PrintForm print = Application.OpenForms.OfType<PrintForm>().Single();
+                w.Answer(f =>
+                {
+                    Button frame = f.Controls.Find("frame1panel", true)[0].Controls.OfType<Button>().First();
+                    frame.PerformClick();
+                    f.DialogResult = DialogResult.OK;
+                }, f =>
+                {
+                    Assert.IsType<PrintPreviewDialog>(f);
+                    f.DialogResult = DialogResult.OK;
+                });
+                MainWindow.Call(print, "photoFrameButton_Click", print, EventArgs.Empty);
+                MainWindow.Call(print, "printPreviewButton_Click", print, EventArgs.Empty);
+                MainWindow.Pump();
+                Assert.Equal(0, w.Unanswered);
+                Assert.Equal("real-frame", MainWindow.Get<PhotoPrintDocument>(print, "_photoPrintDoc").PhotoFrame.category);
+                print.Close();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = saved;
+            }
+        }
+
+        [Fact]
         public void ScreenSaverSetupIsStoredWhereTheScreenSaverReadsIt()
         {
             w.Answer(f =>
