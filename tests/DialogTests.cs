@@ -113,7 +113,7 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
-        public void PrintWindowTakesAFrameFromTheCatalogueAndShowsAPreview()
+        public void PrintWindowTakesAFrameShowsAPreviewAndKeepsMarginsThroughPageSetup()
         {
             string saved = Environment.CurrentDirectory;
             Environment.CurrentDirectory = Path.Combine(TestPaths.Root, "005_MyAlbum", "bin", "Debug");
@@ -135,7 +135,14 @@ namespace MyAlbum.Tests
                 MainWindow.Call(print, "printPreviewButton_Click", print, EventArgs.Empty);
                 MainWindow.Pump();
                 Assert.Equal(0, w.Unanswered);
-                Assert.Equal("real-frame", MainWindow.Get<PhotoPrintDocument>(print, "_photoPrintDoc").PhotoFrame.category);
+                PhotoPrintDocument document = MainWindow.Get<PhotoPrintDocument>(print, "_photoPrintDoc");
+                Assert.Equal("real-frame", document.PhotoFrame.category);
+
+                w.Answer(MainWindow.Press(DialogResult.OK));
+                MainWindow.Call(print, "pagerSetupButton_Click", print, EventArgs.Empty);
+                MainWindow.Pump();
+                Assert.Equal(0, w.Unanswered);
+                Assert.Equal(20, document.DefaultPageSettings.Margins.Left);
                 print.Close();
             }
             finally

@@ -143,10 +143,14 @@ namespace MyAlbum.UI
 			// The original margins are kept so a cancelled dialog leaves the document as it was.
 			Margins oldMargins			= _photoPrintDoc.DefaultPageSettings.Margins;
 
-			// The margins are converted from hundredths of an inch to tenths of a millimetre
-			// before the dialog opens; a cancelled dialog puts the saved originals back.
-			Margins marginsInTenths		= PrinterUnitConvert.Convert(_photoPrintDoc.DefaultPageSettings.Margins, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter);
-			_photoPrintDoc.DefaultPageSettings.Margins  = marginsInTenths;
+			// Windows' dialog reads the margins as tenths of a millimetre in a metric region, so
+			// there they are converted from hundredths of an inch before it opens; Mono's dialog and
+			// other regions take them as they are. A cancelled dialog puts the originals back.
+			if (System.Globalization.RegionInfo.CurrentRegion.IsMetric && Type.GetType("Mono.Runtime") == null)
+			{
+				Margins marginsInTenths		= PrinterUnitConvert.Convert(_photoPrintDoc.DefaultPageSettings.Margins, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter);
+				_photoPrintDoc.DefaultPageSettings.Margins  = marginsInTenths;
+			}
 
 			pageSetup.Document			= _photoPrintDoc;
 
