@@ -19,26 +19,14 @@ namespace MyAlbum.Tests
 
         public DialogTests()
         {
-            w.Answer(MainWindow.Type("textBox", "Summer"));
-            w.Click("addAlbumButton_Click");
-            album = (Album)Albums.SelectedAlbum.AlbumModel;
-            string dir = Path.Combine(w.Db.Dir, "in");
-            Directory.CreateDirectory(dir);
-            string[] files = new[] { "a", "b", "c" }.Select(t => Path.Combine(dir, t + ".jpg")).ToArray();
-            foreach (string file in files)
-                using (Bitmap b = TempDatabase.Picture(Color.FromArgb(100, 100, 100), 200, 100)) b.Save(file, ImageFormat.Jpeg);
-            MainWindow.Call(w.Form, "OnFileDropped", Albums.SelectedAlbum, files);
-            MainWindow.Pump();
-            Photoes.GetFirstThumbnail().SelectThumbnail();
+            album = w.AddAlbum("Summer");
+            w.DropFiles(w.Images(Color.FromArgb(100, 100, 100), 200, 100, "a", "b", "c"));
         }
 
         public void Dispose()
         {
             w.Dispose();
         }
-
-        private AlbumListControl Albums { get { return w.Control<AlbumListControl>("albumList"); } }
-        private ThumbnailList Photoes { get { return w.Control<ThumbnailList>("thumbnailList"); } }
 
         [Fact]
         public void SlideShowStepsFromTheCurrentPhotoAndStopsAtTheEnd()
@@ -71,7 +59,7 @@ namespace MyAlbum.Tests
                 MainWindow.Type("passwdTextBox", "pw")(f);
             }, MainWindow.Press(DialogResult.OK));
             w.Click("lockUnlockAlbumButtonXP_Click");
-            Photo photo = (Photo)Photoes.GetFirstThumbnail().PhotoModel;
+            Photo photo = (Photo)w.Photoes.GetFirstThumbnail().PhotoModel;
             Assert.EndsWith(MyAlbumMain.EncryptedFileNameExt, photo.ImageFileFullPath);
 
             w.Answer(f =>

@@ -1,9 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using MyAlbum.Controls;
 using MyAlbum.DBAdapter;
 using MyAlbum.Document;
 using MyAlbum.UI;
@@ -69,6 +72,42 @@ namespace MyAlbum.Tests
                 }
             }
             throw new MissingMethodException(method);
+        }
+
+        public AlbumListControl Albums { get { return Control<AlbumListControl>("albumList"); } }
+        public ThumbnailList Photoes { get { return Control<ThumbnailList>("thumbnailList"); } }
+
+        /// <summary>Adds an album to the selected category as the Add button does.</summary>
+        public Album AddAlbum(string title)
+        {
+            Answer(Type("textBox", title));
+            Click("addAlbumButton_Click");
+            return (Album)Albums.SelectedAlbum.AlbumModel;
+        }
+
+        /// <summary>
+        /// JPEG files of one colour in the folder "in", taken a day apart in the given order.
+        /// </summary>
+        public string[] Images(Color colour, int width, int height, params string[] titles)
+        {
+            string dir = Path.Combine(Db.Dir, "in");
+            Directory.CreateDirectory(dir);
+            string[] files = new string[titles.Length];
+            for (int i = 0; i < titles.Length; i++)
+            {
+                files[i] = Path.Combine(dir, titles[i] + ".jpg");
+                using (Bitmap b = TempDatabase.Picture(colour, width, height)) b.Save(files[i], ImageFormat.Jpeg);
+                File.SetLastWriteTime(files[i], new DateTime(2007, 1, 1).AddDays(i));
+            }
+            return files;
+        }
+
+        /// <summary>Drops files on the selected album as from the desktop and selects the first photo.</summary>
+        public void DropFiles(string[] files)
+        {
+            Call(Form, "OnFileDropped", Albums.SelectedAlbum, files);
+            Pump();
+            Photoes.GetFirstThumbnail().SelectThumbnail();
         }
 
         /// <summary>A control of the main window, by its field name.</summary>

@@ -23,17 +23,8 @@ namespace MyAlbum.Tests
             w.Dispose();
         }
 
-        private AlbumListControl Albums { get { return w.Control<AlbumListControl>("albumList"); } }
-        private ThumbnailList Photoes { get { return w.Control<ThumbnailList>("thumbnailList"); } }
-        private Album SelectedAlbum { get { return (Album)Albums.SelectedAlbum.AlbumModel; } }
+        private Album SelectedAlbum { get { return (Album)w.Albums.SelectedAlbum.AlbumModel; } }
         private Photo CurrentPhoto { get { return (Photo)MainWindow.Get<Thumbnail>(w.Form, "currentAlbumThumbnail").PhotoModel; } }
-
-        private Album AddAlbum(string title)
-        {
-            w.Answer(MainWindow.Type("textBox", title));
-            w.Click("addAlbumButton_Click");
-            return SelectedAlbum;
-        }
 
         private void AddCategory(string topic)
         {
@@ -49,28 +40,9 @@ namespace MyAlbum.Tests
             MainWindow.Pump();
         }
 
-        private string[] Files(params string[] titles)
-        {
-            string dir = Path.Combine(w.Db.Dir, "in");
-            Directory.CreateDirectory(dir);
-            Color[] colours = { Color.Red, Color.Green, Color.Blue, Color.Yellow };
-            List<string> files = new List<string>();
-            for (int i = 0; i < titles.Length; i++)
-            {
-                string path = Path.Combine(dir, titles[i] + ".jpg");
-                using (Bitmap b = TempDatabase.Picture(colours[i % colours.Length], 160, 120)) b.Save(path, ImageFormat.Jpeg);
-                File.SetLastWriteTime(path, new DateTime(2007, 1, 1).AddDays(i));
-                files.Add(path);
-            }
-            return files.ToArray();
-        }
-
-        // Drops image files on the selected album, as from the desktop.
         private void DropFiles(params string[] titles)
         {
-            MainWindow.Call(w.Form, "OnFileDropped", Albums.SelectedAlbum, Files(titles));
-            MainWindow.Pump();
-            Photoes.GetFirstThumbnail().SelectThumbnail();
+            w.DropFiles(w.Images(Color.Red, 160, 120, titles));
         }
 
         private string[] Titles()
@@ -103,7 +75,7 @@ namespace MyAlbum.Tests
             Assert.Equal(new[] { "Trips", "No topic" }, BizCategory.GetCategories().Cast<BizCategory>().Select(c => c.Topic));
 
             SelectCategory(1);
-            AddAlbum("Summer");
+            w.AddAlbum("Summer");
             w.Answer(MainWindow.Press(DialogResult.OK));
             w.Click("deleteCategory_Click");
             Assert.Equal(2, BizCategory.GetCategoriesCount());
@@ -117,9 +89,9 @@ namespace MyAlbum.Tests
         [Fact]
         public void AlbumsAreAddedRenamedCoveredFlaggedAndDeleted()
         {
-            Album album = AddAlbum("Summer");
+            Album album = w.AddAlbum("Summer");
             Assert.True(Directory.Exists(album.AlbumDir));
-            Assert.Single(Albums.Controls);
+            Assert.Single(w.Albums.Controls);
 
             w.Control<TextBox>("albumTitleTextBox").Text = "Winter";
             w.Control<CheckBox>("showAtScreenSaverCheckBox").Checked = false;
@@ -134,18 +106,18 @@ namespace MyAlbum.Tests
 
             w.Answer(MainWindow.Press(DialogResult.Yes));
             w.Click("deleteAlbumButton_Click");
-            Assert.Null(Albums.SelectedAlbum);
+            Assert.Null(w.Albums.SelectedAlbum);
             Assert.Equal(0, BizAlbum.GetAlbumsCount(w.Main.Categories[0].OID));
             Assert.False(Directory.Exists(album.AlbumDir));
-            Assert.Equal(0, Photoes.ThumbnailCount);
+            Assert.Equal(0, w.Photoes.ThumbnailCount);
         }
 
         [Fact]
         public void AlbumOrderIsKeptAfterARestart()
         {
-            AddAlbum("A");
-            AddAlbum("B");
-            AddAlbum("C");
+            w.AddAlbum("A");
+            w.AddAlbum("B");
+            w.AddAlbum("C");
             w.Click("leftButton_Click");
             Assert.Equal(new[] { "A", "C", "B" }, new Category(w.Main.Categories[0].GetBizCategory()).Alubms.Cast<Album>().Select(a => a.Title));
             w.Click("rightButton_Click");
@@ -156,25 +128,25 @@ namespace MyAlbum.Tests
         public void AnAlbumDroppedOnAnotherCategoryMovesThereWithItsPhotoes()
         {
             AddCategory("Travel");
-            Album album = AddAlbum("Summer");
+            Album album = w.AddAlbum("Summer");
             DropFiles("red");
             string oldDir = album.AlbumDir;
-            AlbumControl control = Albums.SelectedAlbum;
+            AlbumControl control = w.Albums.SelectedAlbum;
 
             MainWindow.Call(w.Form, "OnAlbumDropped", 0, control);
-            Assert.Same(control, Albums.SelectedAlbum);
+            Assert.Same(control, w.Albums.SelectedAlbum);
 
             MainWindow.Call(w.Form, "OnAlbumDropped", 1, control);
             Assert.Equal(w.Main.Categories[1].OID, BizAlbum.LoadAlbum(album.OID).CategoryOID);
             Assert.False(Directory.Exists(oldDir));
             Assert.True(File.Exists(((Photo)album.LoadPhotoes()[0]).ImageFileFullPath));
-            Assert.Null(Albums.SelectedAlbum);
+            Assert.Null(w.Albums.SelectedAlbum);
         }
 
         [Fact]
         public void LockingEncryptsThePhotoFilesAndUnlockingRestoresThem()
         {
-            Album album = AddAlbum("Private");
+            Album album = w.AddAlbum("Private");
             DropFiles("red");
             Photo photo = CurrentPhoto;
             string plain = photo.ImageFileFullPath;
@@ -203,13 +175,13 @@ namespace MyAlbum.Tests
         [Fact]
         public void DroppedFilesBecomePhotoesOfTheAlbum()
         {
-            Album album = AddAlbum("Summer");
+            Album album = w.AddAlbum("Summer");
             DropFiles("red", "green");
             DropFiles("blue");
             Assert.Equal(new[] { "red", "green", "blue" }, Titles());
-            Assert.Equal(3, Photoes.ThumbnailCount);
+            Assert.Equal(3, w.Photoes.ThumbnailCount);
             foreach (Photo photo in album.LoadPhotoes()) Assert.True(File.Exists(photo.ImageFileFullPath));
-            Thumbnail first = Photoes.GetFirstThumbnail();
+            Thumbnail first = w.Photoes.GetFirstThumbnail();
             Assert.Single(((Delegate)MainWindow.Get<object>(first, "OnThumbnailSelected")).GetInvocationList());
             first.SelectThumbnail();
             Assert.Equal("red", CurrentPhoto.Title);

@@ -22,9 +22,7 @@ namespace MyAlbum.Tests
 
         public PhotoTests()
         {
-            w.Answer(MainWindow.Type("textBox", "Summer"));
-            w.Click("addAlbumButton_Click");
-            album = (Album)Albums.SelectedAlbum.AlbumModel;
+            album = w.AddAlbum("Summer");
         }
 
         public void Dispose()
@@ -32,29 +30,16 @@ namespace MyAlbum.Tests
             w.Dispose();
         }
 
-        private AlbumListControl Albums { get { return w.Control<AlbumListControl>("albumList"); } }
-        private ThumbnailList Photoes { get { return w.Control<ThumbnailList>("thumbnailList"); } }
         private Thumbnail Current { get { return MainWindow.Get<Thumbnail>(w.Form, "currentAlbumThumbnail"); } }
 
         private string Folder(params string[] titles)
         {
-            string dir = Path.Combine(w.Db.Dir, "in");
-            Directory.CreateDirectory(dir);
-            for (int i = 0; i < titles.Length; i++)
-            {
-                string path = Path.Combine(dir, titles[i] + ".jpg");
-                using (Bitmap b = TempDatabase.Picture(Color.FromArgb(50 * i, 100, 200), 160, 120)) b.Save(path, ImageFormat.Jpeg);
-                File.SetLastWriteTime(path, new DateTime(2007, 1, 1).AddDays(i));
-            }
-            return dir;
+            return Path.GetDirectoryName(w.Images(Color.SteelBlue, 160, 120, titles)[0]);
         }
 
         private void DropFiles(params string[] titles)
         {
-            string dir = Folder(titles);
-            MainWindow.Call(w.Form, "OnFileDropped", Albums.SelectedAlbum, titles.Select(t => Path.Combine(dir, t + ".jpg")).ToArray());
-            MainWindow.Pump();
-            Photoes.GetFirstThumbnail().SelectThumbnail();
+            w.DropFiles(w.Images(Color.SteelBlue, 160, 120, titles));
         }
 
         private string[] Stored()
@@ -84,7 +69,7 @@ namespace MyAlbum.Tests
             w.Click("addPhotoes2AlbumButtonXP_Click");
 
             Assert.Equal(new[] { "b", "c" }, Stored().OrderBy(t => t));
-            Assert.Equal(Stored(), Shown(Photoes));
+            Assert.Equal(Stored(), Shown(w.Photoes));
             Assert.All(album.LoadPhotoes().Cast<Photo>(), p => Assert.True(File.Exists(p.ImageFileFullPath)));
             Assert.Equal(new DateTime(2007, 1, 2), album.LoadPhotoes().Cast<Photo>().Single(p => p.Title == "b").TakenDateTime);
         }
@@ -102,7 +87,7 @@ namespace MyAlbum.Tests
             Assert.Equal("Beach", stored.Title);
             Assert.Equal("at noon", stored.Description);
             Assert.Equal(new DateTime(2001, 2, 3, 4, 5, 6), stored.TakenDateTime);
-            Assert.Equal("Beach", Photoes.GetFirstThumbnail().Text);
+            Assert.Equal("Beach", w.Photoes.GetFirstThumbnail().Text);
         }
 
         [Fact]
@@ -111,7 +96,7 @@ namespace MyAlbum.Tests
             DropFiles("b", "c", "a");
             w.Click("albumPhotoDownToolStripButton_Click");
             Assert.Equal(new[] { "c", "b", "a" }, Stored());
-            Assert.Equal(new[] { "c", "b", "a" }, Shown(Photoes));
+            Assert.Equal(new[] { "c", "b", "a" }, Shown(w.Photoes));
             w.Click("albumPhotoUpToolStripButton_Click");
             Assert.Equal(new[] { "b", "c", "a" }, Stored());
 
@@ -123,7 +108,7 @@ namespace MyAlbum.Tests
             Assert.Equal(new[] { "b", "c", "a" }, Stored());
             w.Click("sortAlbumPhotoesByDateDescendingToolStripMenuItem_Click");
             Assert.Equal(new[] { "a", "c", "b" }, Stored());
-            Assert.Equal(new[] { "a", "c", "b" }, Shown(Photoes));
+            Assert.Equal(new[] { "a", "c", "b" }, Shown(w.Photoes));
         }
 
         [Fact]
@@ -167,13 +152,13 @@ namespace MyAlbum.Tests
         public void APhotoDraggedOntoAnotherAlbumMovesThere()
         {
             DropFiles("a", "b");
-            AlbumControl source = Albums.SelectedAlbum;
+            AlbumControl source = w.Albums.SelectedAlbum;
             w.Answer(MainWindow.Type("textBox", "Winter"));
             w.Click("addAlbumButton_Click");
-            AlbumControl target = Albums.SelectedAlbum;
-            Albums.SelectAlbum(source);
+            AlbumControl target = w.Albums.SelectedAlbum;
+            w.Albums.SelectAlbum(source);
             MainWindow.Pump();
-            Thumbnail dragged = Photoes.GetFirstThumbnail();
+            Thumbnail dragged = w.Photoes.GetFirstThumbnail();
 
             DragEventArgs drop = new DragEventArgs(new DataObject(dragged), 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.Move);
             MainWindow.Call(target, "AlbumControl_DragDrop", target, drop);
@@ -181,7 +166,7 @@ namespace MyAlbum.Tests
             MainWindow.Call(dragged, "OnMovedToAnotherAlbum");
 
             Assert.Equal(new[] { "b" }, Stored());
-            Assert.Equal(new[] { "b" }, Shown(Photoes));
+            Assert.Equal(new[] { "b" }, Shown(w.Photoes));
             Photo moved = (Photo)((Album)target.AlbumModel).LoadPhotoes()[0];
             Assert.Equal("a", moved.Title);
             Assert.True(File.Exists(moved.ImageFileFullPath));

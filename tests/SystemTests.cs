@@ -24,15 +24,12 @@ namespace MyAlbum.Tests
 
         private Album AddAlbumWithPhotoes(params string[] titles)
         {
-            w.Answer(MainWindow.Type("textBox", "Summer"));
-            w.Click("addAlbumButton_Click");
-            Album album = (Album)w.Control<AlbumListControl>("albumList").SelectedAlbum.AlbumModel;
+            Album album = w.AddAlbum("Summer");
+            string[] files = w.Images(Color.Teal, 80, 60, titles);
             for (int i = 0; i < titles.Length; i++)
             {
-                string file = Path.Combine(w.Db.Dir, titles[i] + ".jpg");
-                using (Bitmap b = TempDatabase.Picture(Color.Teal, 80, 60)) b.Save(file, ImageFormat.Jpeg);
                 using (Bitmap thumbnail = TempDatabase.Picture(Color.Teal, 40, 30))
-                    album.AddPhoto(titles[i], "about " + titles[i], new DateTime(2007, 3, 10 + i, 12, 0, 0), thumbnail, file);
+                    album.AddPhoto(titles[i], "about " + titles[i], new DateTime(2007, 3, 10 + i, 12, 0, 0), thumbnail, files[i]);
             }
             return album;
         }

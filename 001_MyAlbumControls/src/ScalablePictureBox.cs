@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Text;
 using System.Windows.Forms;
 
@@ -21,6 +20,7 @@ namespace MyAlbum.Controls
         private bool needDisposeImage = true;
         private bool showExifInfo = true;
         private string pictureFilePath;
+        private System.Collections.Generic.List<string> exifLines = new System.Collections.Generic.List<string>();
 
         public ScalablePictureBox()
         {
@@ -56,7 +56,16 @@ namespace MyAlbum.Controls
         public string PictureFilePath
         {
             get { return pictureFilePath; }
-            set { pictureFilePath = value; pictureBox.Invalidate(); }
+            set
+            {
+                pictureFilePath = value;
+                exifLines = new System.Collections.Generic.List<string>();
+                foreach (MetaDataExtractor.SimpleExifItem item in new MetaDataExtractor.ExifReader(value).GetSimpleExifItems())
+                {
+                    exifLines.Add(item.Text + ": " + item.SubItems[1].Text);
+                }
+                pictureBox.Invalidate();
+            }
         }
 
         public int ScalePercent
@@ -125,13 +134,9 @@ namespace MyAlbum.Controls
                 info.AppendLine(System.IO.Path.GetFileName(pictureFilePath));
             }
             info.AppendFormat("{0} x {1}  {2}%", image.Width, image.Height, scalePercent);
-            foreach (PropertyItem item in image.PropertyItems)
+            foreach (string line in exifLines)
             {
-                // 0x0110 camera model, 0x9003 date taken (EXIF ASCII values).
-                if ((item.Id == 0x0110 || item.Id == 0x9003) && item.Type == 2)
-                {
-                    info.AppendLine().Append(Encoding.ASCII.GetString(item.Value).TrimEnd('\0'));
-                }
+                info.AppendLine().Append(line);
             }
             using (Brush shade = new SolidBrush(Color.FromArgb(128, Color.Black)))
             {
