@@ -116,6 +116,17 @@ namespace MyAlbum.Tests
             return Get<T>(Form, field);
         }
 
+        /// <summary>
+        /// Clicks an album or a thumbnail: the control that loses the focus is validated first.
+        /// </summary>
+        public void Select(Control albumOrThumbnail)
+        {
+            Form.ValidateChildren();
+            if (albumOrThumbnail is AlbumControl) Albums.SelectAlbum((AlbumControl)albumOrThumbnail);
+            else ((Thumbnail)albumOrThumbnail).SelectThumbnail();
+            Pump();
+        }
+
         /// <summary>Runs a handler of the main window as its button or menu item does.</summary>
         public object Click(string handler)
         {

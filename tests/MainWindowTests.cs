@@ -113,6 +113,24 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void EachAlbumKeepsItsOwnTitleAndScreenSaverMark()
+        {
+            w.AddAlbum("Alpha");
+            AlbumControl alpha = w.Albums.SelectedAlbum;
+            w.AddAlbum("Beta");
+            AlbumControl beta = w.Albums.SelectedAlbum;
+            w.Control<TextBox>("albumTitleTextBox").Text = "Beta 2";
+            w.Select(alpha);
+            w.Control<CheckBox>("showAtScreenSaverCheckBox").Checked = false;
+            w.Select(beta);
+            w.Select(alpha);
+            w.Form.ValidateChildren();
+            BizAlbum[] stored = BizAlbum.GetAlbums(w.Main.Categories[0].OID).Cast<BizAlbum>().ToArray();
+            Assert.Equal(new[] { "Alpha", "Beta 2" }, stored.Select(a => a.Title));
+            Assert.Equal(new[] { false, true }, stored.Select(a => a.ShowAtScreenSaver));
+        }
+
+        [Fact]
         public void AlbumOrderIsKeptAfterARestart()
         {
             w.AddAlbum("A");

@@ -91,6 +91,26 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void EachPhotoKeepsItsOwnTitleDateAndDescription()
+        {
+            DropFiles("a", "b", "c");
+            Thumbnail[] shown = w.Photoes.GetThumbnails().Cast<Thumbnail>().ToArray();
+            w.Control<TextBox>("photoTitleTextBox").Text = "Beach";
+            w.Control<TextBox>("photoDescTextBox").Text = "at noon";
+            w.Control<DateTimePicker>("photoTakenDateTimePicker").Value = new DateTime(2001, 2, 3);
+            w.Select(shown[1]);
+            w.Select(shown[2]);
+            w.Control<TextBox>("photoTitleTextBox").Text = "Hill";
+            w.Select(shown[0]);
+            w.Form.ValidateChildren();
+            List<BizPhoto> stored = BizPhoto.GetPhotoes(album.OID);
+            Assert.Equal(new[] { "Beach", "b", "Hill" }, stored.Select(p => p.Title));
+            Assert.Equal("at noon", stored[0].Description);
+            Assert.DoesNotContain("at noon", stored.Skip(1).Select(p => p.Description));
+            Assert.Equal(new[] { new DateTime(2001, 2, 3), new DateTime(2007, 1, 2), new DateTime(2007, 1, 3) }, stored.Select(p => p.TakenDateTime));
+        }
+
+        [Fact]
         public void PhotoesMoveUpAndDownAndSortByTitleAndDate()
         {
             DropFiles("b", "c", "a");

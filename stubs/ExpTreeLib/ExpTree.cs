@@ -25,6 +25,7 @@ namespace ExpTreeLib
         private CheckBox showHiddenFilesCheckBox = new CheckBox();
         private ToolTip toolTip = new ToolTip();
         private bool showHiddenFolders;
+        private TreeNode reportedNode;
 
         public ExpTree()
         {
@@ -89,7 +90,10 @@ namespace ExpTreeLib
         }
 
         /// <summary>
-        /// Opens the tree down to the folder and selects it; false when it is no folder in the tree.
+        /// Opens the tree down to the folder, opens the folder and selects it; false when it is no
+        /// folder in the tree. The update bracket keeps Mono from scrolling the window on each
+        /// expansion, which waits on the X connection forever while the splash screen's thread
+        /// pumps it.
         /// </summary>
         public bool ExpandANode(string path)
         {
@@ -109,10 +113,15 @@ namespace ExpTreeLib
                 }
             }
             TreeNode node = best;
-            while (node != null && ((string)node.Tag).TrimEnd(Path.DirectorySeparatorChar) != full)
+            treeView.BeginUpdate();
+            while (node != null)
             {
                 Fill(node);
                 node.Expand();
+                if (((string)node.Tag).TrimEnd(Path.DirectorySeparatorChar) == full)
+                {
+                    break;
+                }
                 TreeNode next = null;
                 foreach (TreeNode child in node.Nodes)
                 {
@@ -124,13 +133,14 @@ namespace ExpTreeLib
                 }
                 node = next;
             }
-            if (node == null)
+            if (node != null)
             {
-                return false;
+                treeView.SelectedNode = node;
+                reportedNode = node;
+                node.EnsureVisible();
             }
-            treeView.SelectedNode = node;
-            node.EnsureVisible();
-            return true;
+            treeView.EndUpdate();
+            return node != null;
         }
 
         private void Reload()
@@ -180,8 +190,15 @@ namespace ExpTreeLib
             }
         }
 
+        // Mono's TreeView selects its node again when its handle is made, and the selection of
+        // ExpandANode may come only then; neither is a new choice.
         private void OnAfterSelect(object sender, TreeViewEventArgs e)
         {
+            if (e.Node == reportedNode)
+            {
+                return;
+            }
+            reportedNode = e.Node;
             string path = (string)e.Node.Tag;
             pathTextBox.Text = path;
             if (ExpTreeNodeSelected != null)

@@ -179,6 +179,9 @@ namespace MyAlbum.Document
 				return;
 			}
 			try{
+				// Mono posts every worker's progress through one control, made on the first thread
+				// that uses Windows Forms: this one, not the splash screen's, whose loop ends.
+				System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 				SplashScreen.ShowSplashScreen();
 				// Lets the splash screen paint before Initialize starts its work.
 				Application.DoEvents();

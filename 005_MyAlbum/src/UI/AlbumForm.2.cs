@@ -287,9 +287,9 @@ namespace MyAlbum.UI
             }
             // The old bindings are removed before new ones are added; adding a second binding to
             // the same property throws ArgumentException.
-            this.searchedPhotoTitleTextBox.DataBindings.Clear();
-            this.searchedPhotoDateTimePicker.DataBindings.Clear();
-            this.searchedPhotoDescTextBox.DataBindings.Clear();
+            ClearDataBindings(this.searchedPhotoTitleTextBox);
+            ClearDataBindings(this.searchedPhotoDateTimePicker);
+            ClearDataBindings(this.searchedPhotoDescTextBox);
             // With no thumbnail the editors are disabled and reset, so no text typed in them can
             // be saved to any photo.
             if (currentThumbnail == null)

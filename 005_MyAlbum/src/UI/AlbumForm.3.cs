@@ -398,9 +398,9 @@ using MyAlbum.Controls;
 			}
 
 			// data-binds
-			this.photoTitleTextBox.DataBindings.Clear();
-			this.photoTakenDateTimePicker.DataBindings.Clear();
-			this.photoDescTextBox.DataBindings.Clear();
+			ClearDataBindings(this.photoTitleTextBox);
+			ClearDataBindings(this.photoTakenDateTimePicker);
+			ClearDataBindings(this.photoDescTextBox);
 			if (currentThumbnail == null)
 			{
 				photoTitleTextBox.Enabled = false;

@@ -300,14 +300,25 @@ namespace MyAlbum.UI
 			}
 		}
 
+		/// <summary>
+		/// Removes the control's bindings. Under Mono a removed binding stays hooked to the
+		/// control's Validating event, so it is first told never to write into its object again.
+		/// </summary>
+		private static void ClearDataBindings(Control control)
+		{
+			foreach (Binding binding in control.DataBindings)
+				binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+			control.DataBindings.Clear();
+		}
+
 		private void OnSelectedAlubmChanged()
 		{
 			AlbumControl control = albumList.SelectedAlbum;
 
 			// Old bindings are cleared first so the previously selected album's control is no
 			// longer tied to these fields.
-			albumTitleTextBox.DataBindings.Clear();
-			showAtScreenSaverCheckBox.DataBindings.Clear();
+			ClearDataBindings(albumTitleTextBox);
+			ClearDataBindings(showAtScreenSaverCheckBox);
 			if (control == null) {
 				albumTitleTextBox.Enabled = false;
 				lockUnlockAlbumButtonXP.Enabled = false;

@@ -200,7 +200,7 @@ namespace MyAlbum.UI
       this.lblStatus.ForeColor = Color.Lime;
       this.lblStatus.Location = new Point(210, 208);
       this.lblStatus.Name = "lblStatus";
-      this.lblStatus.Size = new Size(175, 12);
+      this.lblStatus.Size = new Size(175, 13);
       this.lblStatus.TabIndex = 0;
       this.lblStatus.Text = "message";
       this.lblStatus.DoubleClick += new EventHandler(this.SplashScreen_DoubleClick);
