@@ -7,6 +7,8 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || [ ! -f /u
     DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb xauth
 fi
 bash stubs/printer/setup-printer.sh
+# pdftoppm turns the stand-in printer's PDF pages into pictures for the print test.
+command -v pdftoppm >/dev/null || DEBIAN_FRONTEND=noninteractive apt-get install -y poppler-utils
 export MONO_IOMAP=all
 dotnet build MyAlbum.slnx
 xvfb-run -a dotnet test MyAlbum.slnx --no-build

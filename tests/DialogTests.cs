@@ -140,6 +140,64 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void FramedPhotoPrintedAfterAPreviewGivesOnePageInItsOwnColours()
+        {
+            string file = Path.Combine(w.Db.Dir, "circle.jpg");
+            using (Bitmap photo = TempDatabase.Picture(Color.Purple, 800, 600))
+            {
+                using (Graphics g = Graphics.FromImage(photo)) g.FillEllipse(Brushes.Yellow, 300, 200, 200, 200);
+                photo.Save(file, ImageFormat.Jpeg);
+            }
+            w.DropFiles(new[] { file });
+            ((Thumbnail)w.Photoes.GetThumbnails()[3]).SelectThumbnail();
+            string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            Directory.CreateDirectory(pdfDir);
+            string[] before = Directory.GetFiles(pdfDir);
+            string saved = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.Combine(TestPaths.Root, "005_MyAlbum", "bin", "Debug");
+            try
+            {
+                w.Click("printButtonXp_Click");
+                PrintForm print = Application.OpenForms.OfType<PrintForm>().Single();
+                w.Answer(f =>
+                {
+                    f.Controls.Find("frame1panel", true)[0].Controls.OfType<Button>().First().PerformClick();
+                    f.DialogResult = DialogResult.OK;
+                }, f =>
+                {
+                    MainWindow.Pump(1000);
+                    f.DialogResult = DialogResult.OK;
+                }, MainWindow.Press(DialogResult.OK));
+                MainWindow.Call(print, "photoFrameButton_Click", print, EventArgs.Empty);
+                MainWindow.Call(print, "printPreviewButton_Click", print, EventArgs.Empty);
+                MainWindow.Call(print, "printButton_Click", print, EventArgs.Empty);
+                print.Close();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = saved;
+            }
+            MainWindow.WaitFor(() => Directory.GetFiles(pdfDir).Except(before).Any(p => new FileInfo(p).Length > 0));
+            MainWindow.Pump(1000);
+            string pdf = Directory.GetFiles(pdfDir).Except(before).Single();
+            string png = Path.Combine(w.Db.Dir, "page");
+            System.Diagnostics.Process.Start("pdftoppm", "-r 40 -png -singlefile \"" + pdf + "\" " + png).WaitForExit();
+            using (Bitmap page = new Bitmap(png + ".png"))
+            {
+                int yellow = 0, purple = 0;
+                for (int x = 0; x < page.Width; x++)
+                    for (int y = 0; y < page.Height; y++)
+                    {
+                        Color c = page.GetPixel(x, y);
+                        if (c.R > 200 && c.G > 200 && c.B < 80) yellow++;
+                        else if (c.R > 100 && c.G < 40 && c.B > 100) purple++;
+                    }
+                // The circle covers a twelfth of the photo.
+                Assert.InRange(yellow * 100 / (yellow + purple), 5, 10);
+            }
+        }
+
+        [Fact]
         public void ScreenSaverSetupIsStoredWhereTheScreenSaverReadsIt()
         {
             w.Answer(f =>

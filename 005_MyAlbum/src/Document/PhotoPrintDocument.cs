@@ -263,6 +263,7 @@ namespace MyAlbum.Document
 				
 				// The frame is composed off-screen and then drawn once, scaled into the target
 				// area.
+				gp.Dispose();
 				g.DrawImage(bmpPaper,targetArea);
 				bmpPaper.Dispose();
 
@@ -279,6 +280,7 @@ namespace MyAlbum.Document
 						
 					Rectangle fr= new Rectangle(0,0,targetArea.Width,targetArea.Height);
 					gp.DrawImage(gradiendFrame,fr);
+					gp.Dispose();
 					
 					g.DrawImage(bmpPaper,targetArea);
 					gradiendFrame.Dispose();

@@ -132,6 +132,7 @@ namespace MyAlbum.UI
 
 			if (printDlg.ShowDialog(this) == DialogResult.OK)
 			{
+				_photoPrintDoc.PrintController = new StandardPrintController();
 				_photoPrintDoc.Print();
 			}
 		}
@@ -191,7 +192,11 @@ namespace MyAlbum.UI
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PrintForm));  
 			printPreview.Icon				= ((Icon)(resources.GetObject("$this.Icon")));
 
+			// Mono's preview keeps its controller in the document; the print's own is put back.
+			PrintController printController = _photoPrintDoc.PrintController;
+			_photoPrintDoc.PrintController = new PreviewPrintController();
 			printPreview.ShowDialog(this);
+			_photoPrintDoc.PrintController = printController;
 		}
 
 		private void strechToFitCheckBox_CheckedChanged(object sender, System.EventArgs e)
