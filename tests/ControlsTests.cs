@@ -162,6 +162,16 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void FolderImagesComeInNameOrderWithoutOtherFiles()
+        {
+            string[] names = { "img07.jpg", "img13.PNG", "img08.jpg", "Img01.gif", "img11.jpg", "img02.bmp", "img10.jpg", "img05.jpg", "img12.jpg", "img03.jpg", "img09.jpg", "img04.jpg", "notes.txt" };
+            foreach (string name in names) File.WriteAllText(Path.Combine(dir, name), "");
+            Directory.CreateDirectory(Path.Combine(dir, "img06.jpg"));
+            List<string> found = MyAlbum.Controls.General.FileUtil.GetImageFileNames(dir);
+            Assert.Equal(names.Take(12).OrderBy(n => n, StringComparer.OrdinalIgnoreCase), found.Select(Path.GetFileName));
+        }
+
+        [Fact]
         public void ExifReaderListsTagsAndAcceptsNullMissingAndNonImageFiles()
         {
             MetaDataExtractor.ExifReader reader = new MetaDataExtractor.ExifReader(Jpeg("exif.jpg", new DateTime(2007, 5, 6, 7, 8, 9)));

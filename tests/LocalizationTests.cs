@@ -1,3 +1,7 @@
+using System.Collections;
+using System.Globalization;
+using System.Linq;
+using System.Resources;
 using Xunit;
 
 namespace MyAlbum.Tests
@@ -21,6 +25,19 @@ namespace MyAlbum.Tests
             Assert.Equal("ja-JP", UILocalization.CurrentLanguage);
             UILocalization.ChangeLanguage("en-US");
             Assert.Equal("en-US", UILocalization.CurrentLanguage);
+        }
+
+        [Fact]
+        public void EveryTextHasItsJapaneseChineseAndKoreanForm()
+        {
+            ResourceManager resources = new ResourceManager("MyAlbum.UILocalizationResource", typeof(UILocalization).Assembly);
+            string[] keys = resources.GetResourceSet(CultureInfo.InvariantCulture, true, false).Cast<DictionaryEntry>().Select(e => (string)e.Key).ToArray();
+            Assert.Contains("PasswordDialog_confirmLabel_Text", keys);
+            foreach (string culture in new[] { "ja-JP", "zh-CN", "ko-KR" })
+            {
+                ResourceSet set = resources.GetResourceSet(new CultureInfo(culture), true, false);
+                Assert.Empty(keys.Where(k => set.GetString(k) == null));
+            }
         }
     }
 }

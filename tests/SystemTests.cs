@@ -162,14 +162,24 @@ namespace MyAlbum.Tests
             w.Click("toolStripMenuItemHelpVersion_Click");
             AboutBox about = Application.OpenForms.OfType<AboutBox>().Single();
             Assert.Equal("My Album", about.Controls.Find("labelProductName", true)[0].Text);
+            Assert.StartsWith("Copyright", about.Controls.Find("labelCopyright", true)[0].Text);
             about.Close();
 
             w.Answer(MainWindow.Press(DialogResult.No));
             w.Click("toolStripMenuItemSystemExit_Click");
             Assert.True(w.Form.Visible);
+
+            // A category renamed in the grid, its cell still open, is kept on exit.
+            BZDataGrid grid = w.Control<BZDataGrid>("categoryDataGrid");
+            DataGridTextBoxColumn topic = (DataGridTextBoxColumn)w.Control<DataGridTableStyle>("categoryDataGridTableStyle").GridColumnStyles[1];
+            grid.CurrentCell = new DataGridCell(0, 1);
+            grid.BeginEdit(topic, 0);
+            ((DataGridTextBox)topic.TextBox).IsInEditOrNavigateMode = false;
+            topic.TextBox.Text = "Trips";
             w.Answer(MainWindow.Press(DialogResult.Yes));
             w.Click("toolStripMenuItemSystemExit_Click");
             Assert.True(w.Form.IsDisposed || !w.Form.Visible);
+            Assert.Equal("Trips", BizCategory.GetCategories().Cast<BizCategory>().Single().Topic);
         }
     }
 }

@@ -55,6 +55,8 @@ namespace MyAlbum.Controls.General
 				DirectoryInfo theFolder=new DirectoryInfo(folderName);
 				// Top level only; a missing or unreadable folder yields an empty list.
 				FileInfo[] files=theFolder.GetFiles();
+				// In name order, as Windows lists them; Mono gives the directory's own order.
+				Array.Sort(files,delegate(FileInfo a,FileInfo b){return StringComparer.OrdinalIgnoreCase.Compare(a.Name,b.Name);});
 				foreach(FileInfo info in files)
 				{
 					if(!IsDirectory(info.FullName)&&IsImageFileName(info.FullName))

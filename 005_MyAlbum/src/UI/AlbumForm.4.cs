@@ -554,7 +554,10 @@ namespace MyAlbum.UI
 
 		protected override void OnClosing(CancelEventArgs e)
 		{
-			// The manager is saved before the exit confirmation is shown.
+			// The manager is saved before the exit confirmation is shown, with an open cell of the
+			// category grid pushed into its category first.
+			DataGridCell cell = categoryDataGrid.CurrentCell;
+			categoryDataGrid.EndEdit(categoryDataGridTableStyle.GridColumnStyles[cell.ColumnNumber], cell.RowNumber, false);
 			albumManager.Save();
 			e.Cancel = !CanExit();
 		}

@@ -38,6 +38,8 @@ namespace MyAlbum.UI
 			this.Text = UILocalization.GetConfigString("editPhotoButton.Text");
 			this.okButtonXP.Text = UILocalization.GetConfigString("okButton.Text");
 			this.cancelButtonXP.Text = UILocalization.GetConfigString("cancelButton.Text");
+			this.grayScaleCheckBox.Text = UILocalization.GetConfigString("EditPhotoDialog.grayScaleCheckBox.Text");
+			this.cropButton.Text = UILocalization.GetConfigString("EditPhotoDialog.cropButton.Text");
 			this.selectTracker = new SelectTracker(this.picturePanel);
 			this.selectTracker.NeedPaintTracker += delegate { this.picturePanel.Invalidate(); };
 		}
@@ -61,7 +63,8 @@ namespace MyAlbum.UI
 			{
 				Label label = new Label();
 				label.SetBounds(496, y, 180, 18);
-				label.Text = trackBar == this.brightnessTrackBar ? "Brightness" : trackBar == this.contrastTrackBar ? "Contrast" : "Gamma";
+				label.Text = UILocalization.GetConfigString(trackBar == this.brightnessTrackBar ? "EditPhotoDialog.brightnessLabel.Text"
+					: trackBar == this.contrastTrackBar ? "EditPhotoDialog.contrastLabel.Text" : "EditPhotoDialog.gammaLabel.Text");
 				trackBar.SetBounds(496, y + 18, 180, 40);
 				trackBar.Minimum = 0;
 				trackBar.Maximum = 100;

@@ -24,6 +24,7 @@ namespace MyAlbum.UI
 			this.passwdLabel.Text = UILocalization.GetConfigString("LoginDialog.passwdLabel.Text");
 			this.okButtonXP.Text = UILocalization.GetConfigString("okButton.Text");
 			this.cancelButtonXP.Text = UILocalization.GetConfigString("cancelButton.Text");
+			this.confirmLabel.Text = UILocalization.GetConfigString("PasswordDialog.confirmLabel.Text");
 		}
 
 		public string Password

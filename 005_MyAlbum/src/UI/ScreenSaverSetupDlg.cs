@@ -27,6 +27,8 @@ namespace MyAlbum.UI
 			this.Text = UILocalization.GetConfigString("ScreenSaverSetupDlg.Text");
 			this.okButtonXP.Text = UILocalization.GetConfigString("okButton.Text");
 			this.cancelButtonXP.Text = UILocalization.GetConfigString("cancelButton.Text");
+			this.delayLabel.Text = UILocalization.GetConfigString("ScreenSaverSetupDlg.delayLabel.Text");
+			this.showTitleCheckBox.Text = UILocalization.GetConfigString("ScreenSaverSetupDlg.showTitleCheckBox.Text");
 
 			DBManager dbManager = DBManager.Instance();
 			BizSystemSetting delay = dbManager.GetSystemSetting(DELAY_TIME);

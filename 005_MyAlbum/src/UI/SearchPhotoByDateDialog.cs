@@ -26,6 +26,8 @@ namespace MyAlbum.UI
 			this.Text = UILocalization.GetConfigString("AlbumForm.searchByDateButtonXP.toolTip");
 			this.okButtonXP.Text = UILocalization.GetConfigString("okButton.Text");
 			this.cancelButtonXP.Text = UILocalization.GetConfigString("cancelButton.Text");
+			this.fromLabel.Text = UILocalization.GetConfigString("SearchPhotoByDateDialog.fromLabel.Text");
+			this.toLabel.Text = UILocalization.GetConfigString("SearchPhotoByDateDialog.toLabel.Text");
 			this.fromDateTimePicker.Value = s_lastFromDate;
 			this.toDateTimePicker.Value = s_lastToDate;
 		}
