@@ -140,6 +140,11 @@ namespace ExpTreeLib
                 node.EnsureVisible();
             }
             treeView.EndUpdate();
+            // Scrolled only once shown: inside the update bracket Mono does not scroll.
+            if (node != null && treeView.Visible)
+            {
+                node.EnsureVisible();
+            }
             return node != null;
         }
 
@@ -194,13 +199,13 @@ namespace ExpTreeLib
         // ExpandANode may come only then; neither is a new choice.
         private void OnAfterSelect(object sender, TreeViewEventArgs e)
         {
+            string path = (string)e.Node.Tag;
+            pathTextBox.Text = path;
             if (e.Node == reportedNode)
             {
                 return;
             }
             reportedNode = e.Node;
-            string path = (string)e.Node.Tag;
-            pathTextBox.Text = path;
             if (ExpTreeNodeSelected != null)
             {
                 ExpTreeNodeSelected(path, new CShItem(path, showHiddenFolders));
