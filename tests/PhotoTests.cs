@@ -75,6 +75,39 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void TheSelectedPhotoIsDrawnOnTheScreenAtOnceLargeOrSmall()
+        {
+            w.DropFiles(w.Images(Color.Red, 320, 240, "large").Concat(w.Images(Color.Blue, 160, 120, "small")).ToArray());
+            PictureBox picture = w.Control<ScalablePictureBox>("albumScrollablePictureBox").PictureBox;
+            foreach (Thumbnail thumbnail in w.Photoes.GetThumbnails())
+            {
+                w.Select(thumbnail);
+                Color expected = thumbnail.Text == "large" ? Color.Red : Color.Blue;
+                using (Bitmap screen = new Bitmap(1, 1))
+                {
+                    using (Graphics g = Graphics.FromImage(screen))
+                    {
+                        g.CopyFromScreen(picture.PointToScreen(new Point(picture.Width / 2, picture.Height - 10)), Point.Empty, screen.Size);
+                    }
+                    Color drawn = screen.GetPixel(0, 0);
+                    Assert.True(Math.Abs(drawn.R - expected.R) + Math.Abs(drawn.B - expected.B) < 60, thumbnail.Text + " drawn as " + drawn);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheFolderTabsStatusBarReportsTheSelectedFileAsLoaded()
+        {
+            string dir = Folder("a", "b");
+            MainWindow.Call(w.Form, "folderExpTreeControl_ExpTreeNodeSelected", dir, new CShItem(dir, false));
+            w.Control<TabControl>("detailTabControl").SelectedTab = w.Control<TabPage>("folderTabPage");
+            ListView files = w.Control<ListView>("folderThumbnailListView");
+            MainWindow.WaitFor(() => files.Items.Count == 2);
+            w.Select(w.Control<ThumbnailList>("folderThumbnailList").GetThumbnails().Cast<Thumbnail>().Last());
+            Assert.Equal("Loaded: " + Path.Combine(dir, "b.jpg"), w.Control<StatusBarPanel>("sbpnlFileName").Text);
+        }
+
+        [Fact]
         public void TitleDateAndDescriptionEditsAreStored()
         {
             DropFiles("a", "b");

@@ -14,12 +14,13 @@ namespace MyAlbum.Controls
         private const int MIN_PERCENT = 5;
         private const int MAX_PERCENT = 800;
 
-        private PictureBox pictureBox = new PictureBox();
+        private PictureBox pictureBox = new UnbufferedPictureBox();
         private Image image;
         private int scalePercent = 100;
         private bool needDisposeImage = true;
         private bool showExifInfo = true;
         private string pictureFilePath;
+        private bool imageGiven;
         private System.Collections.Generic.List<string> exifLines = new System.Collections.Generic.List<string>();
 
         public ScalablePictureBox()
@@ -59,6 +60,20 @@ namespace MyAlbum.Controls
             set
             {
                 pictureFilePath = value;
+                // A caller that has just set Image keeps it (a locked album's file is encrypted);
+                // otherwise the box loads the file it is given.
+                if (value != null && !imageGiven)
+                {
+                    try
+                    {
+                        Image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(value)));
+                    }
+                    catch (Exception)
+                    {
+                        Image = null;
+                    }
+                }
+                imageGiven = false;
                 exifLines = new System.Collections.Generic.List<string>();
                 foreach (MetaDataExtractor.SimpleExifItem item in new MetaDataExtractor.ExifReader(value).GetSimpleExifItems())
                 {
@@ -80,12 +95,25 @@ namespace MyAlbum.Controls
             {
                 Image old = image;
                 image = value;
+                imageGiven = value != null;
                 pictureBox.Image = value;
                 if (needDisposeImage && old != null && old != value)
                 {
                     old.Dispose();
                 }
                 FitToControl();
+            }
+        }
+
+        /// <summary>
+        /// Mono's double buffer loses the picture box's paint once its bounds have changed, so the
+        /// picture is painted straight onto its window.
+        /// </summary>
+        private class UnbufferedPictureBox : PictureBox
+        {
+            public UnbufferedPictureBox()
+            {
+                SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.DoubleBuffer, false);
             }
         }
 
