@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MyAlbum.Controls;
 using MyAlbum.DBAdapter;
@@ -80,9 +81,14 @@ namespace MyAlbum.Tests
         /// <summary>Adds an album to the selected category as the Add button does.</summary>
         public Album AddAlbum(string title)
         {
+            return (Album)AddAlbumControl(title).AlbumModel;
+        }
+
+        public AlbumControl AddAlbumControl(string title)
+        {
             Answer(Type("textBox", title));
             Click("addAlbumButton_Click");
-            return (Album)Albums.SelectedAlbum.AlbumModel;
+            return Albums.SelectedAlbum;
         }
 
         /// <summary>
@@ -155,6 +161,37 @@ namespace MyAlbum.Tests
                 ((TextBox)form.Controls.Find(field, true)[0]).Text = text;
                 ((Button)form.AcceptButton).PerformClick();
             };
+        }
+
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(string name);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern int XFlush(IntPtr display);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
+
+        /// <summary>
+        /// Drags with the X server's own pointer from a point of one control to a point of another,
+        /// so that Mono's drag and drop runs as it does for a user. The pointer moves on a thread
+        /// of its own while this one pumps the messages.
+        /// </summary>
+        public static void Drag(Control from, Point fromPoint, Control to, Point toPoint)
+        {
+            Point start = from.PointToScreen(fromPoint);
+            Point end = to.PointToScreen(toPoint);
+            System.Threading.Thread mouse = new System.Threading.Thread(() =>
+            {
+                IntPtr display = XOpenDisplay(null);
+                Action<int, int> moveTo = (x, y) => { XTestFakeMotionEvent(display, -1, x, y, UIntPtr.Zero); XFlush(display); System.Threading.Thread.Sleep(100); };
+                moveTo(start.X, start.Y);
+                XTestFakeButtonEvent(display, 1, true, UIntPtr.Zero);
+                for (int i = 1; i <= 10; i++) moveTo(start.X + (end.X - start.X) * i / 10, start.Y + (end.Y - start.Y) * i / 10);
+                moveTo(end.X, end.Y);
+                XTestFakeButtonEvent(display, 1, false, UIntPtr.Zero);
+                XFlush(display);
+                XCloseDisplay(display);
+            });
+            mouse.Start();
+            while (mouse.IsAlive) Pump(20);
         }
 
         public static void Pump(int milliseconds = 100)

@@ -162,6 +162,25 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void AnAlbumDroppedOnAnotherCategoryTakesItsLastPlaceAndMovesThere()
+        {
+            w.AddAlbum("Summer");
+            AddCategory("Travel");
+            SelectCategory(1);
+            w.AddAlbum("Winter");
+            SelectCategory(0);
+            MainWindow.Call(w.Form, "OnAlbumDropped", 1, w.Albums.GetDefaultAlbum());
+
+            SelectCategory(1);
+            List<BizAlbum> stored = BizAlbum.GetAlbums(w.Main.Categories[1].OID).Cast<BizAlbum>().ToList();
+            Assert.Equal(new[] { "Winter", "Summer" }, stored.Select(a => a.Title));
+            Assert.Equal(new[] { 1, 2 }, stored.Select(a => a.SeqNo));
+            w.Select(w.Albums.Controls.Cast<AlbumControl>().Single(a => a.AlbumModel.Title == "Summer"));
+            w.Click("leftButton_Click");
+            Assert.Equal(new[] { "Summer", "Winter" }, BizAlbum.GetAlbums(w.Main.Categories[1].OID).Cast<BizAlbum>().Select(a => a.Title));
+        }
+
+        [Fact]
         public void LockingEncryptsThePhotoFilesAndUnlockingRestoresThem()
         {
             Album album = w.AddAlbum("Private");

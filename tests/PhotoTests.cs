@@ -202,28 +202,35 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
-        public void APhotoDraggedOntoAnotherAlbumMovesThere()
+        public void PhotoesDraggedWithTheMouseOntoAnotherAlbumMoveThereWithTheirFiles()
         {
-            DropFiles("a", "b");
+            DropFiles("a", "b", "c");
             AlbumControl source = w.Albums.SelectedAlbum;
-            w.Answer(MainWindow.Type("textBox", "Winter"));
-            w.Click("addAlbumButton_Click");
-            AlbumControl target = w.Albums.SelectedAlbum;
-            w.Albums.SelectAlbum(source);
-            MainWindow.Pump();
-            Thumbnail dragged = w.Photoes.GetFirstThumbnail();
+            AlbumControl target = w.AddAlbumControl("Winter");
+            w.Select(source);
+            for (int left = 2; left >= 0; left--)
+            {
+                Thumbnail dragged = w.Photoes.GetFirstThumbnail();
+                MainWindow.Drag(dragged, new Point(dragged.Width / 2, 30), target, new Point(target.Width / 2, target.Height / 4));
+                MainWindow.WaitFor(() => w.Photoes.GetThumbnails().Count == left);
+            }
 
-            DragEventArgs drop = new DragEventArgs(new DataObject(dragged), 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.Move);
-            MainWindow.Call(target, "AlbumControl_DragDrop", target, drop);
-            Assert.Equal(DragDropEffects.Move, drop.Effect);
-            MainWindow.Call(dragged, "OnMovedToAnotherAlbum");
+            Assert.Empty(Stored());
+            Assert.Empty(Directory.GetFiles(album.AlbumDir));
+            ArrayList moved = ((Album)target.AlbumModel).LoadPhotoes();
+            Assert.Equal(new[] { "a", "b", "c" }, moved.Cast<Photo>().Select(p => p.Title));
+            Assert.All(moved.Cast<Photo>(), p => Assert.True(File.Exists(p.ImageFileFullPath), p.Title + " has no file"));
+        }
 
-            Assert.Equal(new[] { "b" }, Stored());
-            Assert.Equal(new[] { "b" }, Shown(w.Photoes));
-            Photo moved = (Photo)((Album)target.AlbumModel).LoadPhotoes()[0];
-            Assert.Equal("a", moved.Title);
-            Assert.True(File.Exists(moved.ImageFileFullPath));
-            Assert.Empty(Directory.GetFiles(album.AlbumDir, "*a*"));
+        [Fact]
+        public void SortingByDateFollowsAnEditedDate()
+        {
+            DropFiles("a", "b", "c");
+            w.Select(w.Photoes.GetLastThumbnail());
+            w.Control<DateTimePicker>("photoTakenDateTimePicker").Value = new DateTime(2000, 1, 1);
+            w.Select(w.Photoes.GetFirstThumbnail());
+            w.Click("sortAlbumPhotoesByDateAscendingToolStripMenuItem_Click");
+            Assert.Equal(new[] { "c", "a", "b" }, Stored());
         }
     }
 }

@@ -83,7 +83,6 @@ namespace MyAlbum.Controls
                 {
                     value.OnPhotoChanged += photoChangedHandler;
                     Text = value.Title;
-                    takenDateTime = value.TakenDateTime;
                     valid = true;
                     RunOnUIThread(Invalidate);
                 }
@@ -118,7 +117,7 @@ namespace MyAlbum.Controls
 
         public DateTime TakenDateTime
         {
-            get { return takenDateTime; }
+            get { return photoModel != null ? photoModel.TakenDateTime : takenDateTime; }
         }
 
         public Image ThumbnailImage
@@ -250,7 +249,7 @@ namespace MyAlbum.Controls
             copy.Text = Text;
             copy.imageFileFullPath = ImageFileFullPath;
             copy.imageHeaderInfo = imageHeaderInfo;
-            copy.takenDateTime = takenDateTime;
+            copy.takenDateTime = TakenDateTime;
             copy.thumbnailImage = ThumbnailImage == null ? null : new Bitmap(ThumbnailImage);
             copy.valid = valid;
             return copy;
@@ -318,7 +317,23 @@ namespace MyAlbum.Controls
                 return;
             }
             dragBox = Rectangle.Empty;
-            if (DoDragDrop(this, DragDropEffects.Copy | DragDropEffects.Move) == DragDropEffects.Move)
+            // Under Mono's X11 drag and drop the target may handle the drop after DoDragDrop has
+            // returned, so a moved photo leaves its album from the target album's DragDrop, after
+            // the target's own handler has copied it there.
+            if (parentAlbum != null && parentAlbum.Parent != null)
+            {
+                foreach (Control album in parentAlbum.Parent.Controls)
+                {
+                    album.DragDrop -= OnDroppedOnAlbum;
+                    album.DragDrop += OnDroppedOnAlbum;
+                }
+            }
+            DoDragDrop(this, DragDropEffects.Copy | DragDropEffects.Move);
+        }
+
+        private void OnDroppedOnAlbum(object sender, DragEventArgs e)
+        {
+            if (e.Effect == DragDropEffects.Move && e.Data.GetData(typeof(Thumbnail)) == this)
             {
                 OnMovedToAnotherAlbum();
             }

@@ -165,10 +165,17 @@ namespace MyAlbum.DBAdapter
 		}
 
 		/// <summary>
-		/// Only the category id changes on this object; the album is saved at once through Update.
+		/// The album takes the next number of its new category, as a new album does, and is saved
+		/// at once through Update.
 		/// </summary>
 		public void MoveTo(BizCategory newCategory)
 		{
+			int maxSeqNo = 0;
+			foreach (BizAlbum album in newCategory.GetAlbums())
+			{
+				maxSeqNo = Math.Max(maxSeqNo, album.SeqNo);
+			}
+			seqNo = maxSeqNo + 1;
 			categoryOID = newCategory.OID;
 			Update();
 		}
