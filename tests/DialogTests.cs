@@ -84,6 +84,53 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void APhotoDarkenedByBrightnessKeepsItsHue()
+        {
+            Album green = w.AddAlbum("Green");
+            w.DropFiles(w.Images(Color.FromArgb(30, 160, 60), 200, 100, "g"));
+            w.Answer(f =>
+            {
+                ((TrackBar)f.Controls.Find("brightnessTrackBar", true)[0]).Value = 40;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            w.Click("editPhotoButton_Click");
+
+            Photo photo = (Photo)green.LoadPhotoes()[0];
+            using (Bitmap picture = (Bitmap)photo.Picture)
+            using (Bitmap thumbnail = new Bitmap(BizPhoto.GetPhotoes(green.OID)[0].Thumbnail))
+            {
+                foreach (Color c in new[] { picture.GetPixel(100, 50), thumbnail.GetPixel(thumbnail.Width / 2, thumbnail.Height / 2) })
+                {
+                    Assert.True(c.R < 20 && Math.Abs(c.G - 109) < 12 && c.B < 25, c.ToString());
+                }
+            }
+        }
+
+        [Fact]
+        public void SlideShowFillsTheScreen()
+        {
+            w.Click("showSlideButton_Click");
+            SlideShowForm show = Application.OpenForms.OfType<SlideShowForm>().Single();
+            Assert.Equal(Screen.PrimaryScreen.Bounds, show.Bounds);
+            show.Close();
+        }
+
+        [Fact]
+        public void SlideShowKeepsTheOldPictureUntilTheEffectHasDrawnItsFirstFrame()
+        {
+            SystemSettings.Instance().UseTransitionEffectSlideShowForm = true;
+            w.Click("showSlideButton_Click");
+            SlideShowForm show = Application.OpenForms.OfType<SlideShowForm>().Single();
+            MainWindow.Call(show, "OnSlideTimerTick", null, EventArgs.Empty);
+            using (Bitmap shown = new Bitmap(show.Width, show.Height))
+            {
+                show.DrawToBitmap(shown, new Rectangle(Point.Empty, show.Size));
+                Assert.InRange(shown.GetPixel(show.Width / 2, show.Height / 2).G, 90, 110);
+            }
+            show.Close();
+        }
+
+        [Fact]
         public void PrintWindowKeepsItsOwnPhotoWhenAnotherIsSelected()
         {
             w.Click("printButtonXp_Click");

@@ -113,6 +113,25 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void AnAlbumsTitleIsDrawnOnItsControl()
+        {
+            AlbumControl album = w.AddAlbumControl("Summer");
+            int top = album.Controls.Cast<Control>().Min(c => c.Top);
+            using (Bitmap drawn = new Bitmap(album.Width, album.Height))
+            {
+                album.DrawToBitmap(drawn, new Rectangle(Point.Empty, album.Size));
+                int titlePixels = 0;
+                for (int x = 0; x < drawn.Width; x++)
+                    for (int y = 0; y < top; y++)
+                    {
+                        Color c = drawn.GetPixel(x, y);
+                        if (c.R < 80 && c.G < 80 && c.B > 100) titlePixels++;
+                    }
+                Assert.True(titlePixels > 20, titlePixels + " title pixels");
+            }
+        }
+
+        [Fact]
         public void EachAlbumKeepsItsOwnTitleAndScreenSaverMark()
         {
             w.AddAlbum("Alpha");

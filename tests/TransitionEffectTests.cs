@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using MyAlbum.ImageTransitionEffectors;
 using Xunit;
@@ -41,6 +42,40 @@ namespace MyAlbum.Tests
                 }
                 Assert.True(effect.IsTransitionComplete());
                 Assert.True(frames > 0);
+            }
+        }
+
+        [Fact]
+        public void WipesWithoutTheNormalEffectStretchTheRevealedStripOverThePicture()
+        {
+            // Quarters: blue top left, yellow top right, green bottom left, red bottom right.
+            using (Bitmap src = new Bitmap(120, 80))
+            using (Bitmap dst = new Bitmap(120, 80))
+            {
+                using (Graphics g = Graphics.FromImage(dst))
+                {
+                    g.FillRectangle(Brushes.Blue, 0, 0, 60, 40);
+                    g.FillRectangle(Brushes.Yellow, 60, 0, 60, 40);
+                    g.FillRectangle(Brushes.Lime, 0, 40, 60, 40);
+                    g.FillRectangle(Brushes.Red, 60, 40, 60, 40);
+                }
+                // The first frame's strip is the dst's first or last sixth, stretched over the
+                // whole picture: the probed pixel shows the colour of the strip's quarter.
+                var cases = new[]
+                {
+                    Tuple.Create("WipeRight", new Point(90, 20), Color.Blue),
+                    Tuple.Create("WipeLeft", new Point(30, 20), Color.Yellow),
+                    Tuple.Create("WipeUp", new Point(30, 60), Color.Blue),
+                    Tuple.Create("WipeDown", new Point(30, 20), Color.Lime),
+                };
+                foreach (var c in cases)
+                {
+                    Type type = typeof(ImageTransitionEffect).Assembly.GetType("MyAlbum.ImageTransitionEffectors.ImageTransitionEffect" + c.Item1);
+                    ImageTransitionEffect effect = (ImageTransitionEffect)Activator.CreateInstance(type, new Rectangle(0, 0, 124, 84), src, dst, false);
+                    type.GetMethod("GenerateResultImage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(effect, new object[] { effect.SrcBitmap, effect.DstBitmap });
+                    Assert.True(effect.TargetImage.GetPixel(c.Item2.X, c.Item2.Y).ToArgb() == c.Item3.ToArgb(), c.Item1);
+                    effect.EndTransition();
+                }
             }
         }
 

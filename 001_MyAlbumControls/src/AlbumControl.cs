@@ -555,15 +555,18 @@ namespace MyAlbum.Controls
             e.Graphics.DrawImage(img, r);
 
             Graphics g = e.Graphics;
-            StringFormat format = new StringFormat(StringFormatFlags.DirectionVertical);
-
             SizeF sz = g.MeasureString(this.Title, s_titleFont);
             // The title is measured horizontally but drawn vertically, so its line height becomes
             // the column width. For example, Width 36 and height 18 give X = (36 - 18) / 2 = 9.
             int startPointX = (this.Width - (int)sz.Height) / 2;
             int startPointY = 10;
             
-            g.DrawString(this.Title, s_titleFont, Brushes.DarkBlue, startPointX, startPointY, format);
+            // libgdiplus draws nothing with StringFormatFlags.DirectionVertical, so the title is
+            // drawn on the Graphics turned a quarter clockwise.
+            g.TranslateTransform(startPointX + sz.Height, startPointY);
+            g.RotateTransform(90);
+            g.DrawString(this.Title, s_titleFont, Brushes.DarkBlue, 0, 0);
+            g.ResetTransform();
 
             int count = this.AlbumModel.PhotoesCount;
             string txt = count.ToString();

@@ -44,7 +44,12 @@ namespace MyAlbum.ImageTransitionEffectors
 
 			// Takes the bottom rectHeight rows, so the image appears to slide down from the top
 			// edge.
-			TargetGgraphics.DrawImage(dstBitmap, dstRect, 0, dstBitmap.Height - rectHeight, dstBitmap.Width, rectHeight, GraphicsUnit.Pixel);
+			// libgdiplus ignores the size of a source rectangle given to DrawImage, so the strip is
+			// cut out first and drawn into the rectangle.
+			using (Bitmap strip = dstBitmap.Clone(new Rectangle(0, dstBitmap.Height - rectHeight, dstBitmap.Width, rectHeight), dstBitmap.PixelFormat))
+			{
+				TargetGgraphics.DrawImage(strip, dstRect);
+			}
 		}
 	}
 }

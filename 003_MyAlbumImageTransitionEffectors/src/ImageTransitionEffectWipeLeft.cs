@@ -38,7 +38,12 @@ namespace MyAlbum.ImageTransitionEffectors
             {
                 destRect.Width = transitionWidth;
             }
-            TargetGgraphics.DrawImage(dstBitmap, destRect, newXOrigin, 0, transitionWidth, dstBitmap.Height, GraphicsUnit.Pixel);
+            // libgdiplus ignores the size of a source rectangle given to DrawImage, so the strip is
+            // cut out first and drawn into the rectangle.
+            using (Bitmap strip = dstBitmap.Clone(new Rectangle(newXOrigin, 0, transitionWidth, dstBitmap.Height), dstBitmap.PixelFormat))
+            {
+                TargetGgraphics.DrawImage(strip, destRect);
+            }
         }
     }
 }

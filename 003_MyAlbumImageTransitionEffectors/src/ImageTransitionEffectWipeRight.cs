@@ -54,8 +54,12 @@ namespace MyAlbum.ImageTransitionEffectors
             }
             // Always takes the leftmost source columns; in the normal effect they land at the
             // right edge of the fitted picture.
-            TargetGgraphics.DrawImage(dstBitmap, dstRect,
-                0, 0, transitionWidth, dstBitmap.Height, GraphicsUnit.Pixel);
+            // libgdiplus ignores the size of a source rectangle given to DrawImage, so the strip is
+            // cut out first and drawn into the rectangle.
+            using (Bitmap strip = dstBitmap.Clone(new Rectangle(0, 0, transitionWidth, dstBitmap.Height), dstBitmap.PixelFormat))
+            {
+                TargetGgraphics.DrawImage(strip, dstRect);
+            }
         }
     }
     /// <summary>

@@ -41,7 +41,12 @@ namespace MyAlbum.ImageTransitionEffectors
             }
 
             // In the other mode the top rows are stretched over the whole fitted rectangle.
-            TargetGgraphics.DrawImage(dstBitmap, destRect, 0, 0, dstBitmap.Width, rectHeight, GraphicsUnit.Pixel); 
+            // libgdiplus ignores the size of a source rectangle given to DrawImage, so the strip is
+            // cut out first and drawn into the rectangle.
+            using (Bitmap strip = dstBitmap.Clone(new Rectangle(0, 0, dstBitmap.Width, rectHeight), dstBitmap.PixelFormat))
+            {
+                TargetGgraphics.DrawImage(strip, destRect);
+            }
         }
     }
 }

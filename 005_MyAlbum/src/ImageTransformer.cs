@@ -1,6 +1,8 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 
 
 namespace MyAlbum
@@ -40,8 +42,32 @@ namespace MyAlbum
 			// whatever the source format.
 			Bitmap bmRet = new Bitmap(srcBitmap.Width, srcBitmap.Height);
 			Graphics grRet = Graphics.FromImage(bmRet);
+			// libgdiplus wraps a channel that the matrix takes below 0 or above 255 round instead
+			// of clamping it, so the matrix is applied here pixel by pixel and clamped; only the
+			// gamma is left to DrawImage.
+			grRet.DrawImage(srcBitmap, new Rectangle(0, 0, srcBitmap.Width, srcBitmap.Height));
+			Bitmap matrixed = srcBitmap = (Bitmap)bmRet.Clone();
+			BitmapData data = matrixed.LockBits(new Rectangle(0, 0, matrixed.Width, matrixed.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+			byte[] bytes = new byte[data.Stride * data.Height];
+			Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
+			float[] bgra = new float[4];
+			for (int i = 0; i < bytes.Length; i += 4)
+			{
+				for (int c = 0; c < 4; c++)
+					bgra[c] = bytes[i + c] / 255f;
+				// The matrix's rows and columns are R, G, B, A and the added row; the bytes are B, G, R, A.
+				for (int c = 0; c < 4; c++)
+				{
+					int column = c == 3 ? 3 : 2 - c;
+					float value = bgra[2] * colorMatrix[0, column] + bgra[1] * colorMatrix[1, column] + bgra[0] * colorMatrix[2, column]
+						+ bgra[3] * colorMatrix[3, column] + colorMatrix[4, column];
+					bytes[i + c] = (byte)(Math.Max(0f, Math.Min(1f, value)) * 255 + 0.5f);
+				}
+			}
+			Marshal.Copy(bytes, 0, data.Scan0, bytes.Length);
+			matrixed.UnlockBits(data);
+			grRet.Clear(Color.Transparent);
         
-			imageAttributes.SetColorMatrix(colorMatrix);
 			imageAttributes.SetGamma(gamma);
 			grRet.DrawImage(srcBitmap,
 							new Rectangle(0, 0, srcBitmap.Width, srcBitmap.Height),
@@ -50,6 +76,7 @@ namespace MyAlbum
 			
 			grRet.Dispose();
 			imageAttributes.Dispose();
+			matrixed.Dispose();
 
 			return bmRet;
 		}

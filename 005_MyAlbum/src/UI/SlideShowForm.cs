@@ -19,6 +19,7 @@ namespace MyAlbum.UI
 		private string albumTitle;
 		private int currentIndex = -1;
 		private Image currentImage;
+		private Image previousImage;
 		private string currentTitle;
 		private ImageTransitionEffect effect;
 		private ImageTransitionEffect.RefreshImageHandler refreshImageHandler;
@@ -28,7 +29,10 @@ namespace MyAlbum.UI
 		public SlideShowForm()
 		{
 			this.FormBorderStyle = FormBorderStyle.None;
-			this.WindowState = FormWindowState.Maximized;
+			// Maximized needs a window manager under Mono's X11 driver, so the form takes its
+			// screen's bounds, as 006's ScreenSaverForm does.
+			this.StartPosition = FormStartPosition.Manual;
+			this.Bounds = Screen.PrimaryScreen.Bounds;
 			this.BackColor = Color.Black;
 			this.ForeColor = Color.White;
 			this.Font = new Font(FontFamily.GenericSansSerif, 14);
@@ -124,6 +128,9 @@ namespace MyAlbum.UI
 			if (this.effect != null)
 				this.effect.EndTransition();
 			this.effect = null;
+			if (this.previousImage != null)
+				this.previousImage.Dispose();
+			this.previousImage = null;
 			// The first picture comes without an effect; the effect keeps its own copies.
 			if (this.currentImage != null && settings.UseTransitionEffectSlideShowForm)
 			{
@@ -131,7 +138,10 @@ namespace MyAlbum.UI
 				this.effect = ImageTransitionEffect.GetNextTransitionEffect(this.ClientRectangle, this.currentImage, picture);
 				this.effect.ApplyTransition();
 			}
-			if (this.currentImage != null)
+			// The old picture stays on show until the effect's first tick has drawn into its target.
+			if (this.effect != null)
+				this.previousImage = this.currentImage;
+			else if (this.currentImage != null)
 				this.currentImage.Dispose();
 			this.currentImage = picture;
 			this.currentTitle = title;
@@ -142,6 +152,9 @@ namespace MyAlbum.UI
 		{
 			if (imageMaker != this.effect)
 				return;
+			if (this.previousImage != null)
+				this.previousImage.Dispose();
+			this.previousImage = null;
 			if (imageMaker.IsTransitionComplete())
 				this.effect = null;
 			else
@@ -154,7 +167,8 @@ namespace MyAlbum.UI
 			base.OnPaint(e);
 			if (this.effect != null && this.effect.TargetImage != null)
 			{
-				e.Graphics.DrawImage(this.effect.TargetImage, ImageTransitionEffect.ScaleToFit(this.effect.TargetImage, this.ClientRectangle));
+				Image shown = this.previousImage ?? this.effect.TargetImage;
+				e.Graphics.DrawImage(shown, ImageTransitionEffect.ScaleToFit(shown, this.ClientRectangle));
 				return;
 			}
 			if (this.currentImage == null)
@@ -192,6 +206,8 @@ namespace MyAlbum.UI
 				this.effect.EndTransition();
 			if (this.currentImage != null)
 				this.currentImage.Dispose();
+			if (this.previousImage != null)
+				this.previousImage.Dispose();
 			base.OnFormClosed(e);
 		}
 	}
