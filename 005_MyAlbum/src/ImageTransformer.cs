@@ -45,8 +45,7 @@ namespace MyAlbum
 			// libgdiplus wraps a channel that the matrix takes below 0 or above 255 round instead
 			// of clamping it, so the matrix is applied here pixel by pixel and clamped; only the
 			// gamma is left to DrawImage.
-			grRet.DrawImage(srcBitmap, new Rectangle(0, 0, srcBitmap.Width, srcBitmap.Height));
-			Bitmap matrixed = srcBitmap = (Bitmap)bmRet.Clone();
+			Bitmap matrixed = srcBitmap = new Bitmap(srcBitmap);
 			BitmapData data = matrixed.LockBits(new Rectangle(0, 0, matrixed.Width, matrixed.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 			byte[] bytes = new byte[data.Stride * data.Height];
 			Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
@@ -66,7 +65,6 @@ namespace MyAlbum
 			}
 			Marshal.Copy(bytes, 0, data.Scan0, bytes.Length);
 			matrixed.UnlockBits(data);
-			grRet.Clear(Color.Transparent);
         
 			imageAttributes.SetGamma(gamma);
 			grRet.DrawImage(srcBitmap,
