@@ -49,6 +49,11 @@ namespace MyAlbum
 			BitmapData data = matrixed.LockBits(new Rectangle(0, 0, matrixed.Width, matrixed.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 			byte[] bytes = new byte[data.Stride * data.Height];
 			Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
+			// Mono's ColorMatrix indexer is slow, so the matrix is read once, before the pixel loop.
+			float[,] matrix = new float[5, 5];
+			for (int row = 0; row < 5; row++)
+				for (int column = 0; column < 5; column++)
+					matrix[row, column] = colorMatrix[row, column];
 			float[] bgra = new float[4];
 			for (int i = 0; i < bytes.Length; i += 4)
 			{
@@ -58,8 +63,8 @@ namespace MyAlbum
 				for (int c = 0; c < 4; c++)
 				{
 					int column = c == 3 ? 3 : 2 - c;
-					float value = bgra[2] * colorMatrix[0, column] + bgra[1] * colorMatrix[1, column] + bgra[0] * colorMatrix[2, column]
-						+ bgra[3] * colorMatrix[3, column] + colorMatrix[4, column];
+					float value = bgra[2] * matrix[0, column] + bgra[1] * matrix[1, column] + bgra[0] * matrix[2, column]
+						+ bgra[3] * matrix[3, column] + matrix[4, column];
 					bytes[i + c] = (byte)(Math.Max(0f, Math.Min(1f, value)) * 255 + 0.5f);
 				}
 			}
