@@ -144,6 +144,40 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void AlbumControlKeepsTheAlbumImageThroughALockAndPaintsWithoutAModel()
+        {
+            using (Bitmap cover = TempDatabase.Picture(Color.Red))
+            {
+                FakeAlbum album = new FakeAlbum(1) { AlbumImage = cover };
+                AlbumControl control = new AlbumControl(album);
+                control.Locked = true;
+                control.Locked = false;
+                Assert.Same(cover, album.AlbumImage);
+            }
+
+            AlbumControl designed = new AlbumControl();
+            using (Bitmap canvas = new Bitmap(designed.Width, designed.Height))
+            using (Graphics g = Graphics.FromImage(canvas))
+            {
+                typeof(AlbumControl).GetMethod("OnPaint", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(designed, new object[] { new System.Windows.Forms.PaintEventArgs(g, designed.ClientRectangle) });
+            }
+        }
+
+        [Fact]
+        public void GhostTabControlShowsItsFirstPageAgainAfterAllWereDisabled()
+        {
+            GhostTabControl tabs = new GhostTabControl();
+            tabs.Controls.Add(new System.Windows.Forms.Panel());
+            tabs.Controls.Add(new System.Windows.Forms.Panel());
+            tabs.DisableAllTabPages = true;
+            tabs.DisableAllTabPages = false;
+            Assert.Same(tabs.Controls[0], tabs.CurrentTabPage);
+            Assert.True(tabs.Controls[0].Enabled);
+            Assert.False(tabs.Controls[1].Enabled);
+        }
+
+        [Fact]
         public void ThumbnailReadsAnImageFileAndRefusesAnUnreadableOne()
         {
             Thumbnail thumbnail = new Thumbnail { Text = "photo", ImageFileFullPath = Jpeg("photo.jpg", new DateTime(2007, 5, 6, 7, 8, 9)) };

@@ -67,6 +67,33 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void StoredImagesHoldExactlyTheirJpegBytes()
+        {
+            // A noisy picture gives a JPEG written in several pieces, so the stream's buffer grows
+            // past the bytes written.
+            Bitmap noisy = new Bitmap(400, 300);
+            Random random = new Random(1);
+            for (int y = 0; y < 300; y++)
+                for (int x = 0; x < 400; x++)
+                    noisy.SetPixel(x, y, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+            BizCategory travel = new BizCategory();
+            travel.Topic = "Travel";
+            BizAlbum sea = travel.AddAlbum("Sea", noisy);
+            BizPhoto beach = sea.AddPhoto("Beach", null, new DateTime(2007, 5, 6), noisy);
+
+            System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var albums = (MyAlbum.DBAdapter.AlbumDataSetTableAdapters.AlbumTableAdapter)typeof(DBManager).GetField("albumTableAdapter", field).GetValue(DBManager.Instance());
+            var photoes = (MyAlbum.DBAdapter.AlbumDataSetTableAdapters.PhotoTableAdapter)typeof(DBManager).GetField("photoTableAdapter", field).GetValue(DBManager.Instance());
+            byte[] albumImage = ((AlbumDataSet.AlbumRow)albums.GetAlbum(sea.OID).Rows[0]).imageData;
+            byte[] thumbnail = ((AlbumDataSet.PhotoRow)photoes.GetPhotoesByAlbumOID(sea.OID).Rows[0]).thumbnailImageData;
+            foreach (byte[] jpeg in new[] { albumImage, thumbnail })
+            {
+                Assert.Equal(new byte[] { 0xFF, 0xD9 }, new[] { jpeg[jpeg.Length - 2], jpeg[jpeg.Length - 1] });
+            }
+            Assert.Equal(400, BizAlbum.LoadAlbum(sea.OID).AlbumImage.Width);
+        }
+
+        [Fact]
         public void SearchByDateAndByTextJoinsAlbumAndCategory()
         {
             BizCategory travel = new BizCategory();

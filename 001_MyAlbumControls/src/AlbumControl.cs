@@ -46,7 +46,7 @@ namespace MyAlbum.Controls
         private static Pen _unlockSelectedPen = new Pen(Brushes.Blue, 5);
 
         [Description("The seletion state of the album")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Browsable(true)]
         [Category("Album config")]
         public bool IsSelected
@@ -59,7 +59,8 @@ namespace MyAlbum.Controls
             {
                 _selected = value;
                 RefreshImageAmination();
-                this.Invalidate();
+                // The child boxes are repainted too: the animation box hides itself in its Paint.
+                this.Invalidate(true);
             }
         }
 
@@ -269,8 +270,8 @@ namespace MyAlbum.Controls
             System.Drawing.ImageAnimator.StopAnimate(_animationNormalImage, OnAnimationImageFrameChanged);
             System.Drawing.ImageAnimator.StopAnimate(_animationLockedImage, OnAnimationImageFrameChanged);
 
-            // Nothing here hides the box when unselected; animationPictureBox_Paint sets Visible
-            // and Enabled from IsSelected.
+            // Nothing here hides the box when unselected; animationPictureBox_Paint, run by the
+            // IsSelected setter's Invalidate, sets Visible and Enabled from IsSelected.
             if (IsSelected)
             {
                 animationPictureBox.Visible = true;
@@ -340,9 +341,9 @@ namespace MyAlbum.Controls
                         // written only when the value actually changes.
                         _albumModel.AlbumChanged += _albumChangedHandler;
 
-                        // Goes through the Image setter, which refreshes the picture box as well
-                        // as storing the thumbnail in the model.
-                        this.Image = _albumModel.Locked ? s_lockedAlbumThumbnail : s_defaultAlbumThumbnail;
+                        // The picture box paints the locked thumbnail while the album is locked;
+                        // the model keeps its own image for when it is unlocked.
+                        _imagePictureBox.Refresh();
                     }
                 }
                 // Runs even when nothing changed, so the running animation always matches the lock
@@ -366,7 +367,8 @@ namespace MyAlbum.Controls
                     _albumModel.AlbumChanged -= _albumChangedHandler;
                     _albumModel.ShowAtScreenSaver = value;
                     _albumModel.AlbumChanged += _albumChangedHandler;
-                    this.Invalidate();
+                    // The frame is drawn by the image box, a child, so children are repainted too.
+                    this.Invalidate(true);
                 }
             }
         }
@@ -385,7 +387,8 @@ namespace MyAlbum.Controls
                     _title = _albumModel.Title;
                     _imagePictureBox.Refresh();
                     break;
-                // No cached data to update; OnAlbumChanged's Invalidate repaints from the model.
+                // No cached data to update; OnAlbumChanged's Invalidate repaints the control and its
+                // image and animation boxes from the model.
                 case AlbumChangedItem.LockChanged:
                 case AlbumChangedItem.ShowAtScreenSaverChanged:
                     break;
@@ -395,7 +398,7 @@ namespace MyAlbum.Controls
         private void OnAlbumChanged(AlbumChangedItem changedItem)
         {
             SetAlbumData(changedItem);
-            this.Invalidate();
+            this.Invalidate(true);
         }
 
         public event FileDropHandler FileDropped;
@@ -421,6 +424,7 @@ namespace MyAlbum.Controls
             // Only the left button changes the pushed state.
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
             {
+                base.OnMouseDown(e);
                 return;
             }
 
@@ -498,7 +502,7 @@ namespace MyAlbum.Controls
                 r.X += 1; r.Y += 1; r.Width -= 2; r.Height -= 2;
             }
 
-            Image img = this.Image;
+            Image img = this.Locked ? s_lockedAlbumThumbnail : this.Image;
             Rectangle r1 = GDIUtil.ScaleToFit(img, r, true);
 
             e.Graphics.DrawImage(img, r1);
@@ -568,7 +572,7 @@ namespace MyAlbum.Controls
             g.DrawString(this.Title, s_titleFont, Brushes.DarkBlue, 0, 0);
             g.ResetTransform();
 
-            int count = this.AlbumModel.PhotoesCount;
+            int count = this.AlbumModel != null ? this.AlbumModel.PhotoesCount : 0;
             string txt = count.ToString();
             sz = g.MeasureString(txt, s_titleFont);
             startPointX = (this.Width - (int)sz.Width) / 2;

@@ -58,7 +58,7 @@ namespace MyAlbum.Controls
                 else
                 {
                     if (activeTabPage == null && this.Controls.Count > 0)
-                        activeTabPage = this.Controls[0];
+                        this.CurrentTabPage = this.Controls[0];
                 }
             }
         }

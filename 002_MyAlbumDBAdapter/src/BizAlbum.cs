@@ -61,6 +61,7 @@ namespace MyAlbum.DBAdapter
 			// its stream for as long as the Image lives.
 			MemoryStream imgStream = new MemoryStream();
 			imgStream.Write(albumImageData, 0, albumImageData.Length);
+			imgStream.Position = 0;
 			image = Image.FromStream(imgStream);
 		}
 

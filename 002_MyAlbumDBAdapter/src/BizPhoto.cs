@@ -41,11 +41,11 @@ namespace MyAlbum.DBAdapter
             takenDate = photoDate;
             this.albumOID = albumOID;
 
-            // The stream is left positioned at the end after writing; Image.FromStream reads from
-            // the stream as given, and the stream stays open because the image may need it for its
-            // lifetime.
+            // The stream is rewound after writing, since Image.FromStream reads from the stream's
+            // position, and it stays open because the image may need it for its lifetime.
             MemoryStream ms = new MemoryStream();
             ms.Write(photoThumbnailData, 0, photoThumbnailData.Length);
+            ms.Position = 0;
             thumbnail = Image.FromStream(ms);
         }
 
