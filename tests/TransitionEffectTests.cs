@@ -80,6 +80,33 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void IrisOutLeavesTheOldPictureInPlaceAroundTheHole()
+        {
+            // The old picture is blue with a red band from x 85 and from y 65, just beyond the
+            // first frame's hole of 50 x 50 around the centre (60, 40).
+            using (Bitmap src = new Bitmap(120, 80))
+            using (Bitmap dst = new Bitmap(120, 80))
+            {
+                using (Graphics g = Graphics.FromImage(src))
+                {
+                    g.Clear(Color.Blue);
+                    g.FillRectangle(Brushes.Red, 85, 0, 35, 80);
+                    g.FillRectangle(Brushes.Red, 0, 65, 120, 15);
+                }
+                using (Graphics g = Graphics.FromImage(dst)) g.Clear(Color.Lime);
+                Type type = typeof(ImageTransitionEffect).Assembly.GetType("MyAlbum.ImageTransitionEffectors.ImageTransitionEffectIrisOut");
+                ImageTransitionEffect effect = (ImageTransitionEffect)Activator.CreateInstance(type, new Rectangle(0, 0, 124, 84), src, dst);
+                type.GetMethod("GenerateResultImage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(effect, new object[] { effect.SrcBitmap, effect.DstBitmap });
+                foreach (Point p in new[] { new Point(100, 5), new Point(5, 70), new Point(100, 70) })
+                {
+                    Assert.Equal(Color.Red.ToArgb(), effect.TargetImage.GetPixel(p.X, p.Y).ToArgb());
+                }
+                Assert.Equal(Color.Lime.ToArgb(), effect.TargetImage.GetPixel(60, 40).ToArgb());
+                effect.EndTransition();
+            }
+        }
+
+        [Fact]
         public void ScaleToFitKeepsAspectAndCentresSmallImages()
         {
             using (Bitmap wide = new Bitmap(400, 200))

@@ -236,6 +236,12 @@ namespace MyAlbum.ImageTransitionEffectors
 			// Stopping first keeps a pending tick from drawing into bitmaps that are about to be
 			// disposed.
 			transitionTimer.Stop();
+			if (targetGgraphics != null)
+			{
+				targetGgraphics.Dispose();
+				targetGgraphics = null;
+			}
+
 			if (srcBitmap != null)
 			{
 				srcBitmap.Dispose();
@@ -372,6 +378,7 @@ namespace MyAlbum.ImageTransitionEffectors
 							   clipWidth,
 							   clipHeight,
 							   GraphicsUnit.Pixel);
+			targetG.Dispose();
 		}
 
 		private Bitmap ScaleImage(Rectangle dstArea, Image img)
@@ -392,6 +399,7 @@ namespace MyAlbum.ImageTransitionEffectors
 								   img.Width,
 								   img.Height,
 								   GraphicsUnit.Pixel);
+				graphics.Dispose();
 
 				return (scaledBitmap);
 			}

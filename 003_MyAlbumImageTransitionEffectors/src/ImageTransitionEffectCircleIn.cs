@@ -77,6 +77,7 @@ namespace MyAlbum.ImageTransitionEffectors
                 // The source is drawn through the base helper using the same circular path.
                 DrawSrcImage2ResultImage(srcBitmap, dstBitmap, TargetImage, path);
             }
+            path.Dispose();
         }
     }
 }

@@ -81,6 +81,7 @@ namespace MyAlbum.ImageTransitionEffectors
                 int yImgPart = (dstBitmap.Height - diameter) / 2;
                 TargetGgraphics.DrawImage(dstBitmap, ellipseBoundRectangle, xImgPart, yImgPart, diameter, diameter, GraphicsUnit.Pixel);
             }
+            clipPath.Dispose();
         }
     }
 }

@@ -51,6 +51,7 @@ namespace MyAlbum.ImageTransitionEffectors
             myIA.SetColorMatrix(myColorMatrix);
             Rectangle destRect = ImageTransitionEffect.ScaleToFit(dstBitmap, TargetImageRect);
             TargetGgraphics.DrawImage(dstBitmap, destRect, 0, 0, dstBitmap.Width, dstBitmap.Height, GraphicsUnit.Pixel, myIA);
+            myIA.Dispose();
         }
 
         // src image is drawn with (1 - alpha), dst image is drawn with alpha
@@ -82,6 +83,7 @@ namespace MyAlbum.ImageTransitionEffectors
             myIA.SetColorMatrix(myColorMatrix);
             Rectangle destRect = ImageTransitionEffect.ScaleToFit(dstBitmap, TargetImageRect);
             TargetGgraphics.DrawImage(dstBitmap, destRect, 0, 0, dstBitmap.Width, dstBitmap.Height, GraphicsUnit.Pixel, myIA);
+            myIA.Dispose();
         }
     }
 }

@@ -42,6 +42,7 @@ namespace MyAlbum.ImageTransitionEffectors
             Color curColor = Color.FromArgb(curAlpha, currentColor);
             Brush curBrush = new SolidBrush(curColor);
             TargetGgraphics.FillRectangle(curBrush, destRect);
+            curBrush.Dispose();
 
             ++currentTransition;
         }

@@ -54,6 +54,8 @@ namespace MyAlbum.ImageTransitionEffectors
             TargetGgraphics.SetClip(path);
             TargetGgraphics.DrawImage(dstBitmap, dstRect,
                 0, 0, dstBitmap.Width, dstBitmap.Height, GraphicsUnit.Pixel);
+            dstPath.Dispose();
+            path.Dispose();
         }
     }
 }

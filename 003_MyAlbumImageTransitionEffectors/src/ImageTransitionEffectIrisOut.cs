@@ -46,13 +46,13 @@ namespace MyAlbum.ImageTransitionEffectors
 			TargetGgraphics.DrawImage(srcBitmap, leftUpRect, 0, 0, width, height, GraphicsUnit.Pixel);
 
 			Rectangle rightUpRect = new Rectangle(srcRect.X + centerX + halfWidth, srcRect.Y, width, height);
-			TargetGgraphics.DrawImage(srcBitmap, rightUpRect, centerX, 0, width, height, GraphicsUnit.Pixel);
+			TargetGgraphics.DrawImage(srcBitmap, rightUpRect, centerX + halfWidth, 0, width, height, GraphicsUnit.Pixel);
 
 			Rectangle leftDownRect = new Rectangle(srcRect.X, srcRect.Y + centerY + halfHeight, width, height);
-			TargetGgraphics.DrawImage(srcBitmap, leftDownRect, 0, centerY, width, height, GraphicsUnit.Pixel);
+			TargetGgraphics.DrawImage(srcBitmap, leftDownRect, 0, centerY + halfHeight, width, height, GraphicsUnit.Pixel);
 
 			Rectangle rightDownRect = new Rectangle(srcRect.X + centerX + halfWidth, srcRect.Y + centerY + halfHeight, width, height);
-			TargetGgraphics.DrawImage(srcBitmap, rightDownRect, centerX, centerY, width, height, GraphicsUnit.Pixel);
+			TargetGgraphics.DrawImage(srcBitmap, rightDownRect, centerX + halfWidth, centerY + halfHeight, width, height, GraphicsUnit.Pixel);
 
 			transitionWidth = transitionWidth + WIDTH_INTERVAL;
 			transitionHeight = transitionHeight + HEIGHT_INTERVAL;

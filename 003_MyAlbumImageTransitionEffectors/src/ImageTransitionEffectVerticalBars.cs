@@ -50,6 +50,8 @@ namespace MyAlbum.ImageTransitionEffectors
 			// limited to the image area. The clip is never reset afterwards.
 			TargetGgraphics.SetClip(path2);
 			TargetGgraphics.DrawImage(dstBitmap, targetImageRect, 0, 0, dstBitmap.Width, dstBitmap.Height, GraphicsUnit.Pixel);
+			path1.Dispose();
+			path2.Dispose();
 		}
 	}
 }

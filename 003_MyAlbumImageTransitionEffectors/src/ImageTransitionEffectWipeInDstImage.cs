@@ -30,7 +30,7 @@ namespace MyAlbum.ImageTransitionEffectors
             // first test keeps the sequence index within the array.
             if (transitionParts > TOTAL_PARTS - 1 ||
                 (transitionParts == TOTAL_PARTS - 1 &&
-                    transitionWidth >= srcBitmap.Width / 2)
+                    transitionWidth >= dstBitmap.Width / 2)
                 )
             {
                 EndTransition();
