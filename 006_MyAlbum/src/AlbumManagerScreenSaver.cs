@@ -82,10 +82,11 @@ namespace MyAlbum
         private AlbumManagerScreenSaver(IntPtr parentWin)
         {
             _parentWin = parentWin;
-            // The constructor returns at once and Main ends, but this foreground thread keeps the
-            // process alive until the preview loop stops.
+            // The constructor waits for the preview loop to stop, so Main's thread, which owns the
+            // preview mutex, lives as long as the preview and does not leave the mutex abandoned.
             Thread th = new Thread(new ThreadStart(RunPreviewMode));
             th.Start();
+            th.Join();
         }
 
         private Image GetImageFromEmbeddedResource(string imageName)
@@ -122,6 +123,7 @@ namespace MyAlbum
                         Rectangle picRect = ImageTransitionEffectors.ImageTransitionEffect.ScaleToFit(img, rect);
                         g.Clear(Color.Black);
                         g.DrawImage(img, picRect);
+                        img.Dispose();
                     }
                     Thread.Sleep(2000);
                     // Cycles sample01.jpg through sample05.jpg, two seconds each.
@@ -130,6 +132,7 @@ namespace MyAlbum
                         imageNo = 1;
                     }
                 }
+                g.Dispose();
             }
             catch (Exception ex)
             {
