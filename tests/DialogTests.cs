@@ -104,6 +104,13 @@ namespace MyAlbum.Tests
                     Assert.True(c.R < 20 && Math.Abs(c.G - 109) < 12 && c.B < 25, c.ToString());
                 }
             }
+
+            // Brightness acts before contrast: black raised by half and then doubled is white.
+            using (Bitmap black = TempDatabase.Picture(Color.Black))
+            using (Bitmap result = ImageTransformer.TransformImage(black, 100, 75, 50, false))
+            {
+                Assert.Equal(Color.White.ToArgb(), result.GetPixel(5, 5).ToArgb());
+            }
         }
 
         [Fact]

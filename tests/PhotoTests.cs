@@ -223,6 +223,21 @@ namespace MyAlbum.Tests
         }
 
         [Fact]
+        public void APhotoMovedBetweenALockedAndAnUnlockedAlbumStaysReadable()
+        {
+            DropFiles("a");
+            Photo photo = (Photo)album.LoadPhotoes()[0];
+            Album locked = w.AddAlbum("Winter");
+            locked.Locked = true;
+            photo.MoveTo(locked);
+            Assert.EndsWith(MyAlbumMain.EncryptedFileNameExt, photo.ImageFileFullPath);
+            using (Image picture = photo.Picture) Assert.Equal(160, picture.Width);
+            photo.MoveTo(album);
+            Assert.EndsWith(".jpg", photo.ImageFileFullPath);
+            using (Image picture = photo.Picture) Assert.Equal(160, picture.Width);
+        }
+
+        [Fact]
         public void SortingByDateFollowsAnEditedDate()
         {
             DropFiles("a", "b", "c");

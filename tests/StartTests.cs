@@ -116,5 +116,14 @@ namespace MyAlbum.Tests
                 second.Close();
             }
         }
+
+        [Fact]
+        public void ASplashClosedRightAfterItsStartFadesOut()
+        {
+            SplashScreen.ShowSplashScreen();
+            SplashScreen.CloseForm();
+            Thread.Sleep(1500);
+            MainWindow.WaitFor(() => !Application.OpenForms.OfType<SplashScreen>().Any());
+        }
     }
 }

@@ -40,6 +40,8 @@ namespace MyAlbum
             g.FillRectangle(Brushes.Transparent, innerRect);
 
             gradBrush.Dispose();
+            frameRegion.Dispose();
+            g.Dispose();
             return bitmap;
         }
     }

@@ -148,7 +148,7 @@ namespace MyAlbum
 		private static ColorMatrix MultiplyMatrix(ColorMatrix matrix1, ColorMatrix matrix2)
 		{
 			ColorMatrix matRet = new ColorMatrix();
-			// One column of matrix1 is copied out first; matRet is a separate matrix, so the
+			// One column of matrix2 is copied out first; matRet is a separate matrix, so the
 			// inputs are never written.
 			float[] aCol = new float[5];
         
@@ -156,12 +156,12 @@ namespace MyAlbum
 			{
 				int i;
 				for(i = 0; i <= 4; i++)
-					aCol[i] = matrix1[i,j];
+					aCol[i] = matrix2[i,j];
 				for(i = 0; i <= 4; i++)
 				{
 					float fRes = 0;
 					for(int k = 0; k <= 4; k++)
-						fRes += matrix2[i,k]*aCol[k];
+						fRes += matrix1[i,k]*aCol[k];
 					matRet[i,j] = fRes;
 				}
 			}

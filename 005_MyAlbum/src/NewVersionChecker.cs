@@ -27,6 +27,8 @@ namespace MyAlbum
 		public void CheckNewVersion()
 		{
 			Thread thread = new Thread( new ThreadStart(CheckNewVersionThreadEntry) );
+			// A background thread does not keep the program running after its window is closed.
+			thread.IsBackground = true;
 			thread.Start();
 		}
 

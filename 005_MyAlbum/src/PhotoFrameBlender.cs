@@ -19,7 +19,7 @@ namespace MyAlbum
             Bitmap bitmap = new Bitmap(grayScaleFrame);
 
             BitmapData bmpData = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height),
-                                                    ImageLockMode.ReadOnly,
+                                                    ImageLockMode.ReadWrite,
                                                     PixelFormat.Format32bppArgb);
             byte alpha = 0;
             // With Format32bppArgb the bytes of each pixel are in B, G, R, A order.

@@ -181,6 +181,7 @@ namespace MyAlbum
 				Rectangle cropArea = ClipToFit(image, screenSize);
 				Image cropImage = CropImage(image, cropArea, new Rectangle(0, 0, image.Width, image.Height));
 				Bitmap wallpaperImage = (Bitmap) CreateThumbnail(cropImage, screenSize.Height);
+				cropImage.Dispose();
 				return wallpaperImage; 
 			}
 
@@ -205,10 +206,12 @@ namespace MyAlbum
 			string wallpaperfilename = winRoot.FullName + "\\WallPaper.bmp";
 
 			generatedWallPaper.Save(wallpaperfilename, System.Drawing.Imaging.ImageFormat.Bmp);
+			generatedWallPaper.Dispose();
 
 			Microsoft.Win32.RegistryKey key = 
 				Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Control Panel\\Desktop",true);
 			key.SetValue("TileWallpaper", 0);
+			key.Close();
 
 			SystemParametersInfo(20, 0, wallpaperfilename, 0x1|0x2);
 		}
@@ -379,7 +382,11 @@ namespace MyAlbum
 												rijndael.CreateDecryptor(bytKey, bytKey), 
 												CryptoStreamMode.Read);
 
-				return Image.FromStream(cryptoStream);
+				// The image is read from a copy in memory, which stays open for as long as the image
+				// lives; the file and decrypting streams are closed below.
+				MemoryStream memoryStream = new MemoryStream();
+				cryptoStream.CopyTo(memoryStream);
+				return Image.FromStream(memoryStream);
 
 			}
 			catch(Exception ex)

@@ -159,8 +159,12 @@ namespace MyAlbum.Document
 
 				try
 				{
+					// The image is read from a copy in memory, which stays open for as long as the
+					// image lives; the file itself is closed below.
 					fileStream = picFileInfo.Open(FileMode.Open);
-					Image img = Image.FromStream(fileStream);
+					MemoryStream memoryStream = new MemoryStream();
+					fileStream.CopyTo(memoryStream);
+					Image img = Image.FromStream(memoryStream);
 
 					// Read the EXIF property items while the stream is still open.
 					PropertyItem[] propArr = img.PropertyItems;
@@ -269,7 +273,17 @@ namespace MyAlbum.Document
 					{
 						_parentAlbum = newAlbum;
 						string newFileName = this.ImageFileFullPath;
-						fileInfo.MoveTo(newFileName);
+						// Between a locked and an unlocked album the file is encrypted or decrypted.
+						if (newFileName.EndsWith(MyAlbumMain.EncryptedFileNameExt) == fileName.EndsWith(MyAlbumMain.EncryptedFileNameExt))
+							fileInfo.MoveTo(newFileName);
+						else
+						{
+							if (newFileName.EndsWith(MyAlbumMain.EncryptedFileNameExt))
+								Util.EncryptFile(fileName, newFileName);
+							else
+								Util.DecryptFile(fileName, newFileName);
+							fileInfo.Delete();
+						}
 					}
 				}
 			}

@@ -104,6 +104,7 @@ namespace MyAlbum.UI
 			sf.Alignment = StringAlignment.Center;
 			sbdevent.Graphics.DrawString(scalePercent.ToString() + "%",
 				sbdevent.Font, Brushes.Lime, sbdevent.Bounds, sf);
+			sf.Dispose();
 		}
 
 		private void OnThumbnailSelected(MyAlbum.Controls.Thumbnail thumbnail, bool selected)

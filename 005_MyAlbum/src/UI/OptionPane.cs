@@ -27,16 +27,18 @@ namespace MyAlbum.UI
         /// </summary>
         public static string ShowDialog(Form parent, string caption, string title, string text)
         {
-            OptionPane dlg = new OptionPane();
-            dlg.Caption   = caption;
-            dlg.Title     = title;
-            dlg.InputText = text;
-            if (dlg.ShowDialog(parent) == DialogResult.OK)
+            using (OptionPane dlg = new OptionPane())
             {
-                return dlg.InputText;
+                dlg.Caption   = caption;
+                dlg.Title     = title;
+                dlg.InputText = text;
+                if (dlg.ShowDialog(parent) == DialogResult.OK)
+                {
+                    return dlg.InputText;
+                }
+                else
+                    return null;
             }
-            else
-                return null;
         }
 
 

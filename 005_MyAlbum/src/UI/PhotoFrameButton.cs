@@ -40,9 +40,10 @@ namespace MyAlbum.UI {
         /// The button also disposes its frame's thumbnail image, so that image must not be used
         /// after the button is disposed.
         /// </summary>
-        new public void Dispose() {
-            base.Dispose();
-            _photoFrame.thumbnailImage.Dispose();
+        protected override void Dispose(bool disposing) {
+            base.Dispose(disposing);
+            if (disposing)
+                _photoFrame.thumbnailImage.Dispose();
         }
 
         protected override void OnPaint(PaintEventArgs e) {

@@ -478,6 +478,7 @@ namespace MyAlbum.UI {
                     SystemSettings.Instance().PhotoFrameColor4Print = newColor;
                 }
             }
+            dialog.Dispose();
         }
 
         private void baseColorButton_Click(object sender, EventArgs e) {
@@ -494,6 +495,7 @@ namespace MyAlbum.UI {
                     SystemSettings.Instance().PhotoMaskColor4Print = newColor;
                 }
             }
+            dialog.Dispose();
         }
 
         /// <summary>

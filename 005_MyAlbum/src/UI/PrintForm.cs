@@ -197,6 +197,7 @@ namespace MyAlbum.UI
 			_photoPrintDoc.PrintController = new PreviewPrintController();
 			printPreview.ShowDialog(this);
 			_photoPrintDoc.PrintController = printController;
+			printPreview.Dispose();
 		}
 
 		private void strechToFitCheckBox_CheckedChanged(object sender, System.EventArgs e)

@@ -155,5 +155,14 @@ namespace MyAlbum.UI
 		{
 			this.DialogResult = DialogResult.Cancel;
 		}
+
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			// Closing the window validates the text box first; an empty text must not keep a
+			// cancelled dialog open.
+			if (this.DialogResult != DialogResult.OK)
+				e.Cancel = false;
+			base.OnFormClosing(e);
+		}
 	}
 }

@@ -431,7 +431,7 @@ namespace MyAlbum.UI
                         NeedPaintTracker(this);
                 }
             }
-            else if (_mouseMode == MOUSE_MODE.MM_OBJ_SELECTED)
+            else if (_mouseMode == MOUSE_MODE.MM_OBJ_SELECTED && IsActive)
             {
                  _parentControl.Cursor = SelectCursor(new Point(e.X, e.Y));
             }

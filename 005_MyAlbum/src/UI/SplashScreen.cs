@@ -50,7 +50,9 @@ namespace MyAlbum.UI
       // newly grown slice out of it.
       LinearGradientBrush linearGradientBrush = new LinearGradientBrush(clientRectangle, Color.FromArgb(58, 96, 151), Color.FromArgb(181, 237, 254), LinearGradientMode.Horizontal);
       this.m_progressBarImage = new Bitmap(clientRectangle.Width, clientRectangle.Height);
-      Graphics.FromImage((Image) this.m_progressBarImage).FillRectangle((Brush) linearGradientBrush, clientRectangle);
+      Graphics graphics = Graphics.FromImage((Image) this.m_progressBarImage);
+      graphics.FillRectangle((Brush) linearGradientBrush, clientRectangle);
+      graphics.Dispose();
       linearGradientBrush.Dispose();
     }
 
@@ -83,6 +85,9 @@ namespace MyAlbum.UI
 
     public static void CloseForm()
     {
+      // A splash thread that has not yet made its form is waited for, so that form is closed too.
+      while (SplashScreen.ms_oThread != null && SplashScreen.ms_oThread.IsAlive && SplashScreen.ms_frmSplash == null)
+        Thread.Sleep(10);
       if (SplashScreen.ms_frmSplash != null && !SplashScreen.ms_frmSplash.IsDisposed)
         SplashScreen.ms_frmSplash.m_dblOpacityIncrement = -SplashScreen.ms_frmSplash.m_dblOpacityDecrement;
       // The references are cleared at once, so later SetStatus calls no longer reach this form.
