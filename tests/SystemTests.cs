@@ -52,6 +52,14 @@ namespace MyAlbum.Tests
         public void SearchesByTextAndByDateAndStepsThroughTheResults()
         {
             AddAlbumWithPhotoes("sea", "hill", "seaside");
+            // Closing the window with no text typed closes the dialog.
+            SearchPhotoByTextDialog closed = new SearchPhotoByTextDialog();
+            closed.Show();
+            ((TextBox)closed.Controls.Find("searchTextBox", true)[0]).Text = "";
+            MainWindow.Pump();
+            closed.Close();
+            Assert.True(closed.IsDisposed);
+
             w.Answer(MainWindow.Type("searchTextBox", "sea"), MainWindow.Press(DialogResult.OK));
             w.Click("searchByTextButtonXP_Click");
             MainWindow.WaitFor(() => w.Unanswered == 0);
