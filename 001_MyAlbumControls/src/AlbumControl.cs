@@ -685,9 +685,8 @@ namespace MyAlbum.Controls
                 }
                 else if (photo.AlbumOID != _albumModel.OID)
                 {
-                    // 0x08 is the Ctrl bit of KeyState, as in KeyState.CtrlKey. Ctrl held, or a
-                    // thumbnail with no parent album, gives Copy; otherwise Move.
-                    return ((e.KeyState & 0x08) == 0x08 || thumbnail.ParentAlbum == null) ? DragDropEffects.Copy : DragDropEffects.Move;
+                    // Ctrl held, or a thumbnail with no parent album, gives Copy; otherwise Move.
+                    return ((e.KeyState & (int)KeyState.CtrlKey) == (int)KeyState.CtrlKey || thumbnail.ParentAlbum == null) ? DragDropEffects.Copy : DragDropEffects.Move;
                 }
             }
 

@@ -8,8 +8,7 @@ namespace MyAlbum.Controls
     {
         Integer,
         PositiveInteger,
-        PositiveSmallInteger,
-        IntegerPositive = PositiveInteger
+        PositiveSmallInteger
     }
 
     /// <summary>

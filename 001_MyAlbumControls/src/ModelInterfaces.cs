@@ -39,8 +39,7 @@ namespace MyAlbum.Controls
     }
 
     /// <summary>
-    /// What changed in an album. The album controls and the album model name the same changes
-    /// differently, so each value has both names.
+    /// What changed in an album.
     /// </summary>
     public enum AlbumChangedItem
     {
@@ -48,11 +47,7 @@ namespace MyAlbum.Controls
         ImageChanged,
         AllChanged,
         LockChanged,
-        ShowAtScreenSaverChanged,
-        Composition = AllChanged,
-        AlbumImage = ImageChanged,
-        Locked = LockChanged,
-        ShowAtScreenSaver = ShowAtScreenSaverChanged
+        ShowAtScreenSaverChanged
     }
 
     public delegate void AlbumChangedHandler(AlbumChangedItem item);

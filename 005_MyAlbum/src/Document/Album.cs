@@ -66,7 +66,7 @@ namespace MyAlbum.Document
 		public string Title {
 			set {
 				_bizAlbum.Title = value;
-				AlbumChanged( AlbumChangedItem.Composition );
+				AlbumChanged( AlbumChangedItem.AllChanged );
 			}
 			get {
 				return _bizAlbum.Title;
@@ -76,7 +76,7 @@ namespace MyAlbum.Document
 		public Image AlbumImage {
 			set{
 				_bizAlbum.AlbumImage = value;
-				AlbumChanged( AlbumChangedItem.AlbumImage);
+				AlbumChanged( AlbumChangedItem.ImageChanged);
 			}
 			get {
 				return _bizAlbum.AlbumImage;
@@ -94,7 +94,7 @@ namespace MyAlbum.Document
 				if( (_bizAlbum.Locked == true && value == false) ||
 					(_bizAlbum.Locked == false && value == true) ){
 					_bizAlbum.Locked = value;
-					AlbumChanged( AlbumChangedItem.Locked );
+					AlbumChanged( AlbumChangedItem.LockChanged );
 				}
 			}
 			get {
@@ -111,7 +111,7 @@ namespace MyAlbum.Document
 				}else{
 					_bizAlbum.ShowAtScreenSaver = value;
 				}
-				AlbumChanged( AlbumChangedItem.ShowAtScreenSaver );
+				AlbumChanged( AlbumChangedItem.ShowAtScreenSaverChanged );
 			}
 			get {
 				return _bizAlbum.ShowAtScreenSaver;
@@ -189,7 +189,7 @@ namespace MyAlbum.Document
 					File.SetAttributes(destFile, FileAttributes.Archive);
 				}
 			}
-			AlbumChanged( AlbumChangedItem.Composition );
+			AlbumChanged( AlbumChangedItem.AllChanged );
 			return newPhoto;
 		}
 
@@ -237,7 +237,7 @@ namespace MyAlbum.Document
 			}catch{
 			}
 
-			AlbumChanged( AlbumChangedItem.Composition );
+			AlbumChanged( AlbumChangedItem.AllChanged );
 			return newPhoto;
 		}
 		
@@ -262,7 +262,7 @@ namespace MyAlbum.Document
 			Photo photo = (Photo)photoI;
 			photo.Delete();
 
-			AlbumChanged( AlbumChangedItem.Composition );
+			AlbumChanged( AlbumChangedItem.AllChanged );
 		}
 
 		/// <summary>

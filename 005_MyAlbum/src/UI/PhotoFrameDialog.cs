@@ -283,7 +283,7 @@ namespace MyAlbum.UI {
 
             // Overrides the Integer type set by the designer, so only positive widths are
             // accepted.
-            frameWidthNumEdit.InputType = NumEditType.IntegerPositive;
+            frameWidthNumEdit.InputType = NumEditType.PositiveInteger;
 
             // The path is relative, so it resolves against the current working directory. The data
             // must be loaded before setFrameThumbnails reads the frame table.
