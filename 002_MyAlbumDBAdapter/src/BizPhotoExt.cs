@@ -61,8 +61,7 @@ namespace MyAlbum.DBAdapter
 		}
 
 		/// <summary>
-		/// Hides the inherited CategoryOID member if BizPhoto declares one; this value is the one
-		/// passed to the constructor.
+		/// The category of the photo's album, as passed to the constructor.
 		/// </summary>
 		public long CategoryOID
 		{
