@@ -65,8 +65,7 @@ namespace MyAlbum.ImageTransitionEffectors
 			// 1 + count.
 			const int TRANSFORM_TYPE_COUNT = 38;
 
-			int tempType = s_random.Next(1, 1 + TRANSFORM_TYPE_COUNT);
-			int transformType = tempType;
+			int transformType = s_random.Next(1, 1 + TRANSFORM_TYPE_COUNT);
 			switch (transformType)
 			{
 				case 1:

@@ -10,8 +10,8 @@ namespace MyAlbum.ImageTransitionEffectors
     /// </summary>
     class ImageTransitionEffectBoxIn : ImageTransitionEffect
     {
-        private int BOX_WIDTH_INTERVAL = 50;
-        private int BOX_HEIGHT_INTERVAL = 50;
+        private int BOX_WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
+        private int BOX_HEIGHT_INTERVAL = DEFAULT_TRANSITION_WIDTH;
         private int boxWidth;
         private int boxHeight;
         private bool showFullSourceImage = true;
@@ -24,8 +24,8 @@ namespace MyAlbum.ImageTransitionEffectors
             // The box starts at the source's own pixel size, not at the scaled size.
             boxWidth = SrcBitmap.Width;
             boxHeight = SrcBitmap.Height;
-            BOX_WIDTH_INTERVAL = SrcBitmap.Width / 6;
-            BOX_HEIGHT_INTERVAL = SrcBitmap.Height / 6;
+            BOX_WIDTH_INTERVAL = SrcBitmap.Width / DEFAULT_TRANSITION_TIMES;
+            BOX_HEIGHT_INTERVAL = SrcBitmap.Height / DEFAULT_TRANSITION_TIMES;
         }
 
         protected override void GenerateResultImage(Bitmap srcBitmap, Bitmap dstBitmap)

@@ -10,17 +10,16 @@ namespace MyAlbum.ImageTransitionEffectors
     {
         int boxWidth = 0;
         int boxHeight = 0;
-        int BOX_WIDTH_INTERVAL = 50;
-        int BOX_HEIGHT_INTERVAL = 50;
+        int BOX_WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
+        int BOX_HEIGHT_INTERVAL = DEFAULT_TRANSITION_WIDTH;
         bool showFullDestinationImage = true;
 
         public ImageTransitionEffectBoxOut(Rectangle clientRectangle, Image srcImage, Image dstImage, bool showFullDstImg)
             : base(clientRectangle, srcImage, dstImage, true)
         {
             this.showFullDestinationImage = showFullDstImg;
-            // using 6 as the evaluate value
-            BOX_WIDTH_INTERVAL = this.DstBitmap.Width / 6;
-            BOX_HEIGHT_INTERVAL = this.DstBitmap.Height / 6;
+            BOX_WIDTH_INTERVAL = this.DstBitmap.Width / DEFAULT_TRANSITION_TIMES;
+            BOX_HEIGHT_INTERVAL = this.DstBitmap.Height / DEFAULT_TRANSITION_TIMES;
         }
 
         protected override void GenerateResultImage(Bitmap srcBitmap, Bitmap dstBitmap)

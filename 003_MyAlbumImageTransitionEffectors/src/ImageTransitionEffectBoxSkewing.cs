@@ -10,7 +10,7 @@ namespace MyAlbum.ImageTransitionEffectors
     /// </summary>
     class ImageTransitionEffectBoxSkewing : ImageTransitionEffect
     {
-        private int BOX_WIDTH_INTERVAL = 50;
+        private int BOX_WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
         Point upperLeft;
         Point upperRight;
         Point lowerLeft;
@@ -20,7 +20,7 @@ namespace MyAlbum.ImageTransitionEffectors
             : base(clientRectangle, srcImage, dstImage, true)
         {
             // The slide per frame is a sixth of the destination width.
-            BOX_WIDTH_INTERVAL = DstBitmap.Width / 6;
+            BOX_WIDTH_INTERVAL = DstBitmap.Width / DEFAULT_TRANSITION_TIMES;
 
             Rectangle dstRect = ScaleToFit(DstBitmap, this.TargetImageRect);
             upperLeft = new Point(dstRect.X, dstRect.Y);

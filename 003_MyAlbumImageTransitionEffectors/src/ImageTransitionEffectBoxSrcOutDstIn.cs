@@ -11,10 +11,10 @@ namespace MyAlbum.ImageTransitionEffectors
     /// </summary>
     class ImageTransitionEffectBoxSrcOutDstIn : ImageTransitionEffect
     {
-        private int SRC_WIDTH_INTERVAL = 50;
-        private int SRC_HEIGHT_INTERVAL = 50;
-        private int DST_WIDTH_INTERVAL = 50;
-        private int DST_HEIGHT_INTERVAL = 50;
+        private int SRC_WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
+        private int SRC_HEIGHT_INTERVAL = DEFAULT_TRANSITION_WIDTH;
+        private int DST_WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
+        private int DST_HEIGHT_INTERVAL = DEFAULT_TRANSITION_WIDTH;
         private int srcWidth;
         private int srcHeight;
         private int dstWidth;
@@ -25,10 +25,10 @@ namespace MyAlbum.ImageTransitionEffectors
             Image dstImage)
             : base(clientRectangle, srcImage, dstImage, true)
         {
-            SRC_WIDTH_INTERVAL = SrcBitmap.Width / 6;
-            SRC_HEIGHT_INTERVAL = SrcBitmap.Height / 6;
-            DST_WIDTH_INTERVAL = DstBitmap.Width / 6;
-            DST_HEIGHT_INTERVAL = DstBitmap.Height / 6;
+            SRC_WIDTH_INTERVAL = SrcBitmap.Width / DEFAULT_TRANSITION_TIMES;
+            SRC_HEIGHT_INTERVAL = SrcBitmap.Height / DEFAULT_TRANSITION_TIMES;
+            DST_WIDTH_INTERVAL = DstBitmap.Width / DEFAULT_TRANSITION_TIMES;
+            DST_HEIGHT_INTERVAL = DstBitmap.Height / DEFAULT_TRANSITION_TIMES;
             srcWidth = SrcBitmap.Width;
             srcHeight = SrcBitmap.Height;
         }

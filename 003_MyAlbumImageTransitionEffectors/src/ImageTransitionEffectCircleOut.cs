@@ -11,8 +11,8 @@ namespace MyAlbum.ImageTransitionEffectors
     {
         int boxWidth = 0;
         int boxHeight = 0;
-        int BOX_WIDTH_INTERVAL = 50;
-        int BOX_HEIGHT_INTERVAL = 50;
+        int BOX_WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
+        int BOX_HEIGHT_INTERVAL = DEFAULT_TRANSITION_WIDTH;
         bool showFullDestinationImage = true;
 
         public ImageTransitionEffectCircleOut(Rectangle clientRectangle, Image srcImage, Image dstImage, bool showFullDstImg)
@@ -30,8 +30,8 @@ namespace MyAlbum.ImageTransitionEffectors
             }
             else
             {
-                BOX_WIDTH_INTERVAL = this.DstBitmap.Width / 6;
-                BOX_HEIGHT_INTERVAL = this.DstBitmap.Height / 6;
+                BOX_WIDTH_INTERVAL = this.DstBitmap.Width / DEFAULT_TRANSITION_TIMES;
+                BOX_HEIGHT_INTERVAL = this.DstBitmap.Height / DEFAULT_TRANSITION_TIMES;
             }
         }
 

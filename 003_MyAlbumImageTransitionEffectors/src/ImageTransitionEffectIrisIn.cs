@@ -10,10 +10,10 @@ namespace MyAlbum.ImageTransitionEffectors
     /// </summary>
     class ImageTransitionEffectIrisIn : ImageTransitionEffect
     {
-        private int WIDTH_INTERVAL = 50;
-        private int HEIGHT_INTERVAL = 50;
-        private int transitionWidth = 50;
-        private int transitionHeight = 50;
+        private int WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
+        private int HEIGHT_INTERVAL = DEFAULT_TRANSITION_WIDTH;
+        private int transitionWidth = DEFAULT_TRANSITION_WIDTH;
+        private int transitionHeight = DEFAULT_TRANSITION_WIDTH;
 
         public ImageTransitionEffectIrisIn(Rectangle clientRectangle, Image srcImage, Image dstImage)
             : base(clientRectangle, srcImage, dstImage, true)
@@ -21,8 +21,8 @@ namespace MyAlbum.ImageTransitionEffectors
             // The step is a sixth of the destination size, so with the starting size of 50 the
             // effect takes about five to six frames. For example, a 600 pixel wide picture gives
             // steps of 100: 150, 250, ... 550, then 650 ends it.
-            WIDTH_INTERVAL = DstBitmap.Width / 6;
-            HEIGHT_INTERVAL = DstBitmap.Height / 6;
+            WIDTH_INTERVAL = DstBitmap.Width / DEFAULT_TRANSITION_TIMES;
+            HEIGHT_INTERVAL = DstBitmap.Height / DEFAULT_TRANSITION_TIMES;
         }
 
         protected override void GenerateResultImage(Bitmap srcBitmap, Bitmap dstBitmap)

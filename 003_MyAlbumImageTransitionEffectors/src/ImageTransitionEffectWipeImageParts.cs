@@ -18,7 +18,7 @@ namespace MyAlbum.ImageTransitionEffectors
         /// </summary>
         protected const int TOTAL_PARTS = 4;
 
-        protected int WIDTH_INTERVAL = 50;
+        protected int WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
         protected TransitionPart[] transitionSeq = new TransitionPart[TOTAL_PARTS];
         protected int transitionParts;
         protected int transitionWidth;

@@ -6,14 +6,14 @@ namespace MyAlbum.ImageTransitionEffectors
     class ImageTransitionEffectWipeLeft : ImageTransitionEffect
     {
         int transitionWidth = 0;
-        int WIDTH_INTERVAL = 50;
+        int WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
         bool usingNormalEffect = true;
 
         public ImageTransitionEffectWipeLeft(Rectangle clientRectangle, Image srcImage, Image dstImage, bool normalEffect)
             : base(clientRectangle, srcImage, dstImage, normalEffect)
         {
             usingNormalEffect = normalEffect;
-            WIDTH_INTERVAL = this.DstBitmap.Width / 6;
+            WIDTH_INTERVAL = this.DstBitmap.Width / DEFAULT_TRANSITION_TIMES;
         }
 
         protected override void GenerateResultImage(Bitmap srcBitmap, Bitmap dstBitmap)

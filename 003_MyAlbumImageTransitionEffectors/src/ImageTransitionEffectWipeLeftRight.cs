@@ -10,13 +10,13 @@ namespace MyAlbum.ImageTransitionEffectors
     /// </summary>
     class ImageTransitionEffectWipeLeftRight : ImageTransitionEffect
     {
-        private int WIDTH_INTERVAL = 50;
+        private int WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
         private int transitionWidth;
 
         public ImageTransitionEffectWipeLeftRight(Rectangle clientRectangle, Image srcImage, Image dstImage)
             : base(clientRectangle, srcImage, dstImage, true)
         {
-            WIDTH_INTERVAL = DstBitmap.Width / 6;
+            WIDTH_INTERVAL = DstBitmap.Width / DEFAULT_TRANSITION_TIMES;
         }
 
         protected override void GenerateResultImage(Bitmap srcBitmap, Bitmap dstBitmap)

@@ -10,7 +10,7 @@ namespace MyAlbum.ImageTransitionEffectors
     /// </summary>
     class ImageTransitionEffectWipeRight : ImageTransitionEffect
     {
-        private int WIDTH_INTERVAL = 50;
+        private int WIDTH_INTERVAL = DEFAULT_TRANSITION_WIDTH;
         private int transitionWidth;
         /// <summary>
         /// When false, the source picture is not painted underneath and the destination is drawn
@@ -22,7 +22,7 @@ namespace MyAlbum.ImageTransitionEffectors
             : base(clientRectangle, srcImage, dstImage, normalEffect)
         {
             usingNormalEffect = normalEffect;
-            WIDTH_INTERVAL = DstBitmap.Width / 6;
+            WIDTH_INTERVAL = DstBitmap.Width / DEFAULT_TRANSITION_TIMES;
         }
 
         protected override void GenerateResultImage(Bitmap srcBitmap, Bitmap dstBitmap)

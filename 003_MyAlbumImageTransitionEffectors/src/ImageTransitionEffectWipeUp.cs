@@ -9,13 +9,13 @@ namespace MyAlbum.ImageTransitionEffectors
     class ImageTransitionEffectWipeUp : ImageTransitionEffect
     {
         int rectHeight = 0;
-        int HEIGHT_INTERVAL = 50;
+        int HEIGHT_INTERVAL = DEFAULT_TRANSITION_WIDTH;
         bool usingNormalEffect = true;
 
         public ImageTransitionEffectWipeUp(Rectangle clientRectangle, Image srcImage, Image dstImage, bool normalEffect)
             : base(clientRectangle, srcImage, dstImage, normalEffect)
         {
-            HEIGHT_INTERVAL = this.DstBitmap.Height / 6;
+            HEIGHT_INTERVAL = this.DstBitmap.Height / DEFAULT_TRANSITION_TIMES;
             usingNormalEffect = normalEffect;
         }
 

@@ -10,13 +10,12 @@ namespace MyAlbum.ImageTransitionEffectors
     class ImageTransitionEffectWipeUpDown : ImageTransitionEffect
     {
         int rectHeight = 0;
-        int HEIGHT_INTERVAL = 50;
+        int HEIGHT_INTERVAL = DEFAULT_TRANSITION_WIDTH;
 
         public ImageTransitionEffectWipeUpDown(Rectangle clientRectangle, Image srcImage, Image dstImage)
             : base(clientRectangle, srcImage, dstImage, true)
         {
-            // using 6 as the evaluate value
-            HEIGHT_INTERVAL = this.DstBitmap.Height / 6;
+            HEIGHT_INTERVAL = this.DstBitmap.Height / DEFAULT_TRANSITION_TIMES;
         }
 
         protected override void GenerateResultImage(Bitmap srcBitmap, Bitmap dstBitmap)
