@@ -115,7 +115,7 @@ namespace MyAlbum
                 {
                     array[i] = str_localizedValues[i] as String;
                 }
-                return (string[])array;
+                return array;
             }
             catch
             {
@@ -147,7 +147,7 @@ namespace MyAlbum
                 {
                     array[i] = str_selectableLanguage[i] as String;
                 }
-                return (string[])array;
+                return array;
             }
             catch
             {
