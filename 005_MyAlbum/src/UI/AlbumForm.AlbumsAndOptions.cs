@@ -550,7 +550,7 @@ namespace MyAlbum.UI
 				UILocalization.GetConfigString("AppExitConfirm.Title"),
 				MessageBoxButtons.YesNo,
 				MessageBoxIcon.Question);
-			return (result == DialogResult.Yes) ? true : false;
+			return (result == DialogResult.Yes);
 		}
 
 		protected override void OnClosing(CancelEventArgs e)

@@ -47,7 +47,7 @@ namespace MyAlbum.UI
 			// The view that is showing now decides the toggle: if the full image is visible,
 			// switch to the thumbnail list, and the other way round. The choice is also saved to
 			// the settings before the controls are switched.
-			bool useThumbnailList = this.folderImageGhostTabControl.CurrentTabPageName == "folderScrollablePictureBox" ? true : false;
+			bool useThumbnailList = this.folderImageGhostTabControl.CurrentTabPageName == "folderScrollablePictureBox";
 			MyAlbum.Document.SystemSettings.Instance().UseThumbnailPanelInFolderTree = useThumbnailList;
 			EnableFolderThumbnailList(useThumbnailList);
 			this.Cursor = Cursors.Default;

@@ -50,7 +50,7 @@ namespace MyAlbum.UI
       // newly grown slice out of it.
       LinearGradientBrush linearGradientBrush = new LinearGradientBrush(clientRectangle, Color.FromArgb(58, 96, 151), Color.FromArgb(181, 237, 254), LinearGradientMode.Horizontal);
       this.m_progressBarImage = new Bitmap(clientRectangle.Width, clientRectangle.Height);
-      Graphics graphics = Graphics.FromImage((Image) this.m_progressBarImage);
+      Graphics graphics = Graphics.FromImage(this.m_progressBarImage);
       graphics.FillRectangle((Brush) linearGradientBrush, clientRectangle);
       graphics.Dispose();
       linearGradientBrush.Dispose();
@@ -97,7 +97,7 @@ namespace MyAlbum.UI
 
     public static void SetStatus(float percent, string newStatus)
     {
-      SplashScreen.SetStatus((double) percent, newStatus, true);
+      SplashScreen.SetStatus(percent, newStatus, true);
     }
 
     public static void SetStatus(double percent, string newStatus, bool setReference)
@@ -150,13 +150,13 @@ namespace MyAlbum.UI
       // fills in about 33 seconds.
       this.m_dblLastCompletionFraction += this.m_dblPBIncrementPerTimerInterval;
       // On the 117-pixel panel, a fraction of 0.5 gives floor(58.5) = 58 pixels.
-      int num1 = (int) Math.Floor((double) this.pnlStatus.ClientRectangle.Width * this.m_dblLastCompletionFraction);
+      int width = (int) Math.Floor(this.pnlStatus.ClientRectangle.Width * this.m_dblLastCompletionFraction);
       int height = this.pnlStatus.ClientRectangle.Height;
       int x = this.pnlStatus.ClientRectangle.X;
       int y = this.pnlStatus.ClientRectangle.Y;
-      if (num1 <= 0 || height <= 0)
+      if (width <= 0 || height <= 0)
         return;
-      this.m_progressedRect = new Rectangle(x, y, num1, height);
+      this.m_progressedRect = new Rectangle(x, y, width, height);
       // Only the newly grown strip is invalidated. A smaller fraction repaints nothing, so the bar
       // never visibly shrinks.
       if (this.m_progressedRect.Width > this.m_lastWidthDrawn)
@@ -171,9 +171,8 @@ namespace MyAlbum.UI
       // Nothing is painted until at least two fade-in ticks have run.
       if (e.ClipRectangle.Width <= 0 || this.m_iActualTicks <= 1)
         return;
-      int num = 0;
       // Source x equals the destination offset, so each slice keeps its place in the gradient.
-      e.Graphics.DrawImage((Image) this.m_progressBarImage, this.m_invalidatingRect, this.m_lastWidthDrawn, num, this.m_invalidatingRect.Width, this.m_invalidatingRect.Height, GraphicsUnit.Pixel);
+      e.Graphics.DrawImage(this.m_progressBarImage, this.m_invalidatingRect, this.m_lastWidthDrawn, 0, this.m_invalidatingRect.Width, this.m_invalidatingRect.Height, GraphicsUnit.Pixel);
       this.m_lastWidthDrawn = this.m_progressedRect.Width;
     }
 
@@ -194,7 +193,7 @@ namespace MyAlbum.UI
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       ComponentResourceManager resources = new ComponentResourceManager(typeof (SplashScreen));
       this.lblStatus = new Label();
       this.pnlStatus = new Panel();
@@ -221,11 +220,11 @@ namespace MyAlbum.UI
       this.AutoScaleDimensions = new SizeF(6f, 13f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.BackColor = Color.LightGray;
-      this.BackgroundImage = (Image) ImageResource.MyAlbumSplash;
+      this.BackgroundImage = ImageResource.MyAlbumSplash;
       this.BackgroundImageLayout = ImageLayout.Stretch;
       this.ClientSize = new Size(421, 231);
-      this.Controls.Add((Control) this.pnlStatus);
-      this.Controls.Add((Control) this.lblStatus);
+      this.Controls.Add(this.pnlStatus);
+      this.Controls.Add(this.lblStatus);
       this.DoubleBuffered = true;
       this.FormBorderStyle = FormBorderStyle.None;
       this.Icon = (Icon) resources.GetObject("$this.Icon");
