@@ -127,7 +127,7 @@ namespace MyAlbum
                     }
                     Thread.Sleep(2000);
                     // Cycles sample01.jpg through sample05.jpg, two seconds each.
-                    if (++imageNo > 5)
+                    if (++imageNo > SAMPLE_IMAGES)
                     {
                         imageNo = 1;
                     }
@@ -176,20 +176,20 @@ namespace MyAlbum
 
         private void LoadStartupInfo()
         {
-            RegistryKey jaltanixKey = Registry.LocalMachine.OpenSubKey("Software");
-            RegistryKey key3 = jaltanixKey.OpenSubKey("JALTANIX");
-            if (key3 == null)
+            RegistryKey softwareKey = Registry.LocalMachine.OpenSubKey("Software");
+            RegistryKey jaltanixKey = softwareKey.OpenSubKey("JALTANIX");
+            if (jaltanixKey == null)
             {
                 throw new ApplicationException("The JALTANIX registry key does not exist.");
             }
-            RegistryKey key2 = key3.OpenSubKey("QAlbum.NET");
-            if (key2 == null)
+            RegistryKey albumManagerKey = jaltanixKey.OpenSubKey("QAlbum.NET");
+            if (albumManagerKey == null)
             {
                 throw new ApplicationException("The AlbumManager registry key does not exist.");
             }
-            string phsicalPath = key2.GetValue("QAlbumPath") as string;
-            string dbPath = key2.GetValue("dbdir") as string;
-            string dbName = key2.GetValue("dbname") as string;
+            string phsicalPath = albumManagerKey.GetValue("QAlbumPath") as string;
+            string dbPath = albumManagerKey.GetValue("dbdir") as string;
+            string dbName = albumManagerKey.GetValue("dbname") as string;
             if ((phsicalPath == null) || (dbPath == null) || (dbName == null))
             {
                 throw new ApplicationException("The dbdir or dbname in QAlbum.NET registry key do not exist.");
@@ -256,7 +256,7 @@ namespace MyAlbum
             foreach (object o in _albums)
             {
                 BizAlbum album = o as BizAlbum;
-                if ((Convert.ToBoolean(album.ShowAtScreenSaver)) && (!Convert.ToBoolean(album.Locked)) && album.PhotoesCount > 0)
+                if (album.ShowAtScreenSaver && !album.Locked && album.PhotoesCount > 0)
                 {
                     return true;
                 }
@@ -312,9 +312,9 @@ namespace MyAlbum
             foreach ( object o in _albums)
             {
                 BizAlbum album = o as BizAlbum;
-                if (Convert.ToBoolean(album.ShowAtScreenSaver))
+                if (album.ShowAtScreenSaver)
                 {
-                    if ((Convert.ToBoolean(album.ShowAtScreenSaver)) && (!Convert.ToBoolean(album.Locked)) && album.PhotoesCount > 0)
+                    if (album.ShowAtScreenSaver && !album.Locked && album.PhotoesCount > 0)
                     {
                         if (album.OID == lastAlbumOID)
                         {
@@ -383,7 +383,7 @@ namespace MyAlbum
                     this._currentAlbums = new List<BizAlbum>(_albums.Count);
                     foreach (BizAlbum album in _albums)
                     {
-                        if ((Convert.ToBoolean(album.ShowAtScreenSaver)) && (!Convert.ToBoolean(album.Locked)) && album.PhotoesCount > 0)
+                        if (album.ShowAtScreenSaver && !album.Locked && album.PhotoesCount > 0)
                         {
                             this._currentAlbums.Add(album);
                         }
@@ -426,15 +426,15 @@ namespace MyAlbum
 
         private void CreateScreenSavers()
         {
-            int screenCount = Screen.AllScreens.GetLowerBound(0);
+            int lowestScreenIndex = Screen.AllScreens.GetLowerBound(0);
             int highestScreenIndex = Screen.AllScreens.GetUpperBound(0);
             // One form per monitor, sized from the bounds of Screen.AllScreens; each form gets its
             // screen index.
-            this._screenSaverForms = new ScreenSaverForm[highestScreenIndex - screenCount + 1];
+            this._screenSaverForms = new ScreenSaverForm[highestScreenIndex - lowestScreenIndex + 1];
 
-            for (int i = screenCount; i <= highestScreenIndex; i++)
+            for (int i = lowestScreenIndex; i <= highestScreenIndex; i++)
             {
-                _screenSaverForms[i-screenCount] = new ScreenSaverForm(i);
+                _screenSaverForms[i-lowestScreenIndex] = new ScreenSaverForm(i);
             }
         }
 
@@ -458,8 +458,6 @@ namespace MyAlbum
             // trailing ":handle".
             if ((args.Length > 0) && (args[0].ToLower().Trim().StartsWith("/c")))
             {
-                // Windows passes the preview window handle as an unsigned decimal, so it is parsed
-                // as uint and widened, which keeps handles above int.MaxValue from overflowing.
                 MessageBox.Show("Setup Screen Saver in QAlbum.NET please.", "Screen saver setup",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
@@ -470,7 +468,9 @@ namespace MyAlbum
                 // second /p instance simply exits.
                 if (s_mxScreenSaverPreview.WaitOne(0, false))
                 {
-                    // run the screen saver in preview mode
+                    // run the screen saver in preview mode. Windows passes the preview window handle
+                    // as an unsigned decimal, so it is parsed as uint and widened, which keeps
+                    // handles above int.MaxValue from overflowing.
                     IntPtr parentWin = new IntPtr((long)uint.Parse(args[1]));
                     s_albumManagerScreenSaver = new AlbumManagerScreenSaver(parentWin);
                 }
