@@ -400,16 +400,14 @@ namespace MyAlbum.UI {
             photoFrameButton.Width = width;
             photoFrameButton.Height = FRAME_HEIGHT;
 
-            // The literal 5 here must match FRAME_COLUMNS. The 65 below is FRAME_HEIGHT plus a 5px
-            // gap.
-            int i = cnt / 5;
-            int j = cnt % 5;
+            int i = cnt / FRAME_COLUMNS;
+            int j = cnt % FRAME_COLUMNS;
 
-            int x = (width + 5) * j + 5;
+            int x = (width + INSETS) * j + INSETS;
 
             // AutoScrollPosition.Y is zero or negative. Adding it turns the row position into
             // coordinates of the scrolled view, so buttons added after scrolling still line up.
-            int y = (65) * i + 5 + framePanel.AutoScrollPosition.Y;
+            int y = (FRAME_HEIGHT + INSETS) * i + INSETS + framePanel.AutoScrollPosition.Y;
 
             photoFrameButton.Location = new Point(x, y);
 

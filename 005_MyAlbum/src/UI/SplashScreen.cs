@@ -41,7 +41,7 @@ namespace MyAlbum.UI
       // Starts invisible. The timer fades it in by 0.05 per tick, so it is fully shown after about
       // 20 ticks (1 second).
       this.Opacity = 0.0;
-      this.progressTimer.Interval = 50;
+      this.progressTimer.Interval = TIMER_INTERVAL;
       this.progressTimer.Start();
       // Fits the client area to the background image, replacing the designer size.
       this.ClientSize = this.BackgroundImage.Size;
